@@ -114,7 +114,7 @@ namespace DIPanel
                 case SampleQuantityMode.FiniteSamples:
                     sampleMode_comboBox.SelectedIndex =1;
                     break;
-                case SampleQuantityMode.ContSamples:
+                case SampleQuantityMode.ContinuousSamples:
                     sampleMode_comboBox.SelectedIndex = 2;
                     break;
                 default:
@@ -356,7 +356,7 @@ namespace DIPanel
                     OneSample_ledArray.Visible = false;
                     break;
                 case "连续采样":
-                     m_sampParam.sampleMode = SampleQuantityMode.ContSamples;
+                     m_sampParam.sampleMode = SampleQuantityMode.ContinuousSamples;
                     chart1.Visible = true;
                     OneSample_ledArray.Visible = false;
                     break;
@@ -934,7 +934,7 @@ namespace DIPanel
                     // All channels are joined into one comma-separated list so the driver reads
                     // them as a single channel, which is what the port-wide UInt32 reads below
                     // depend on.
-                    daqTask.DIChannel.Voltage(string.Join(",", names), "",DIOLineGrouping.ChanForAllLines);
+                    daqTask.DIChannel.Voltage(string.Join(",", names), "",DIOLineGrouping.ChannelForAllLines);
                 }
                 else
                 {
@@ -953,7 +953,7 @@ namespace DIPanel
                         }
                         daqTask.TaskAction.Clear();
                         daqTask = new DAQTask(m_taskName);
-                        daqTask.DIChannel.Voltage(string.Join(",", names), "", DIOLineGrouping.ChanForAllLines);
+                        daqTask.DIChannel.Voltage(string.Join(",", names), "", DIOLineGrouping.ChannelForAllLines);
                     }
                 }
 
@@ -985,7 +985,7 @@ namespace DIPanel
                         //一次采集结束后，如果没有直接停止任务，点击停止任务会报错
                         tool_toolStrip.BeginInvoke(new Action<object, EventArgs>(this.run_toolStripSplitButton_ButtonClick), new object[] { null, EventArgs.Empty });
                         break;
-                    case SampleQuantityMode.ContSamples:
+                    case SampleQuantityMode.ContinuousSamples:
                         // The loop exits as soon as any parameter, channel or trigger change is
                         // flagged, so the task is stopped and the run button is clicked again,
                         // which lets ReadData rebuild the task with the new settings.
@@ -1107,7 +1107,7 @@ namespace DIPanel
             //获得删除通道名
             List<string> deleteChannelName = new List<string>();
           
-            this.m_ChanOperationFrm.DeleteSelectedChannels(ref deleteChannelName);
+            this.m_ChanOperationFrm.DeleteSelectedChannels(out deleteChannelName);
             DeleteChannels(deleteChannelName);
         }
         //线取反
