@@ -1022,7 +1022,7 @@ namespace DIPanel
             }
             else
             {
-                sampClk_comboBox.Text = m_sampParam.clkSource;
+                sampClk_comboBox.Text = m_sampParam.clkSource.Substring(m_sampParam.clkSource.LastIndexOf("/") + 1);
             }
             if (m_sampParam.edge == SampleClockActiveEdge.Rising) sampEdge_comboBox.SelectedIndex = 0;
             else sampEdge_comboBox.SelectedIndex = 1;
@@ -1527,6 +1527,7 @@ namespace DIPanel
         /// <param name="channelName"></param>
         public void SelectChannel_Delegate(List<string> channelName)
         {
+            m_channelNamesSelected = channelName;
             for (int i = 0; i < m_ChannelConfig.Count; i++)
             {
                 if (m_ChannelConfig[i].portName == channelName[0])

@@ -129,7 +129,7 @@ namespace DIPanel
             if (m_sampParam.clkSource == "")
                 sampClk_comboBox.SelectedIndex = 0;
             else
-                sampClk_comboBox.Text = m_sampParam.clkSource;
+                sampClk_comboBox.Text = m_sampParam.clkSource.Substring(m_sampParam.clkSource.LastIndexOf("/") + 1);
 
             //配置采样时钟触发边沿
             if (m_sampParam.edge == SampleClockActiveEdge.Rising)
@@ -983,7 +983,7 @@ namespace DIPanel
                         //采集到的数据传给波形图进行波形绘制
                         chart1.BeginInvoke(new Action<uint[]>(DrawLineForm), new object[] {data});
                         //一次采集结束后，如果没有直接停止任务，点击停止任务会报错
-                        tool_toolStrip.BeginInvoke(new Action<object, EventArgs>(this.run_toolStripSplitButton_ButtonClick), new object[] { null, EventArgs.Empty });
+                        tool_toolStrip.Invoke(new Action<object, EventArgs>(this.run_toolStripSplitButton_ButtonClick), new object[] { null, EventArgs.Empty });
                         break;
                     case SampleQuantityMode.ContinuousSamples:
                         // The loop exits as soon as any parameter, channel or trigger change is
@@ -1057,17 +1057,16 @@ namespace DIPanel
                 int channelNum = Convert.ToInt32(m_ChannelConfig[i].channelName.Substring(num + 4));
                 for (int j = 0; j < m_sampParam.samplePerChan; j++)
                 {
+                    val[j] = ((Convert.ToInt32(data[j]) & (1 << channelNum)) == (1 << channelNum) ? 1 : 0);
                     //判断线取反
                     if (m_ChannelConfig[i].factors == 1)
                     {
-                        // Inversion writes back into the shared data array and turns the whole
-                        // word into 0 or 1, so every channel after this one in the loop reads the
-                        // changed word, not the raw sample.
-                        data[j] = Convert.ToUInt32(data[j] != 0 ? 0 : 1);
+                        // Only this channel's own bit is inverted; the sample word stays as read.
+                        val[j] = 1 - val[j];
                     }
                     // Each channel gets its own 0/1 trace lifted by i*3, so channel 0 sits at
                     // 0..1, channel 1 at 3..4, channel 2 at 6..7, and the traces never overlap.
-                    val[j] = ((Convert.ToInt32(data[j]) & (1 << channelNum)) == (1 << channelNum) ? 1 : 0) + i * 3;
+                    val[j] += i * 3;
                 }
                 chart1.Series[i].Points.DataBindXY(time, val);
             }
