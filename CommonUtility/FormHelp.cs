@@ -32,7 +32,7 @@ namespace CommonUtility
             Font = new Font("宋体", 9F);
 
             title_panel.Dock = DockStyle.Top;
-            title_panel.Height = 24;
+            title_panel.Height = 25;
             title_panel.BackColor = SystemColors.ActiveCaption;
             title_panel.Controls.Add(new Label { Text = title, Location = new Point(4, 6), AutoSize = true });
             float_button.Text = "浮动";
@@ -66,7 +66,8 @@ namespace CommonUtility
 
         private void CollapseButton_Click(object sender, EventArgs e)
         {
-            if (!m_bCollapsed) m_fullHeight = Height;
+            // Docked, the full height is that of the pane the form fills.
+            if (!m_bCollapsed) m_fullHeight = Parent != null ? Parent.Height : Height;
             m_bCollapsed = !m_bCollapsed;
             collapse_button.Text = m_bCollapsed ? "展开" : "折叠";
             text_textBox.Visible = !m_bCollapsed;

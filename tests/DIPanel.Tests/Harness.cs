@@ -117,12 +117,12 @@ namespace DIPanel.Tests
         }
 
         /// <summary>Runs the action; the modal window it opens (a message box or a dialog) is handed to onModal.</summary>
-        public static void WithModal(Action action, Action<Form> onModal)
+        public static void WithModal(Action action, Func<Form, bool> match, Action<Form> onModal)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && match(f));
                 if (modal == null) return;
                 timer.Stop();
                 onModal(modal);
@@ -136,7 +136,7 @@ namespace DIPanel.Tests
         public static string MessageOf(Action action)
         {
             string text = null;
-            WithModal(action, box =>
+            WithModal(action, f => f.GetType().Name == "MessageBoxForm", box =>
             {
                 text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
                 box.Close();
