@@ -569,6 +569,7 @@ namespace DIPanel
             this.writeRegen_comboBox.Size = new System.Drawing.Size(110, 20);
             this.writeRegen_comboBox.TabIndex = 2;
             this.writeRegen_comboBox.Text = "上升";
+            this.writeRegen_comboBox.SelectedIndexChanged += new System.EventHandler(this.writeRegen_comboBox_SelectedIndexChanged);
             // 
             // groupBox1
             // 
@@ -2201,6 +2202,10 @@ namespace DIPanel
             {
                 daqTask.TaskAction.Clear();
             }
+        }
+        private void writeRegen_comboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            m_sampParam.regenMode = writeRegen_comboBox.SelectedIndex == 1 ? WriteRegenMode.DoNotAllowRegeneration : WriteRegenMode.AllowRegeneration;
         }
         private void numericUpDown_timeout_ValueChanged(object sender, EventArgs e)
         {

@@ -22,6 +22,7 @@ namespace DIPanel.Tests
                 h.Get<ComboBox>("sampClk_comboBox").SelectedItem = "PFI1";
                 h.Get<ComboBox>("sampEdge_comboBox").SelectedIndex = 1;
                 h.Get<NumericUpDown>("numericUpDown_timeout").Value = 5;
+                if (h.IsPort) h.Get<ComboBox>("writeRegen_comboBox").SelectedIndex = 1;
                 h.Run();
                 Assert.True(Harness.WaitUntil(() => !h.Sampling && !h.Get<bool>("m_start")));
                 Timing timing = h.Task.Timing;
@@ -31,6 +32,7 @@ namespace DIPanel.Tests
                 Assert.Equal(SampleClockActiveEdge.Falling, timing.SampleClockActiveEdge);
                 Assert.Equal(SampleQuantityMode.FiniteSamples, timing.SampleQuantityMode);
                 Assert.Equal(5, h.SampleParam.timeout);
+                Assert.Equal(h.IsPort ? WriteRegenMode.DoNotAllowRegeneration : WriteRegenMode.AllowRegeneration, h.SampleParam.regenMode);
                 Assert.Equal(30, h.Chart.Series[0].Points.Count);
 
                 h.Get<ComboBox>("sampClk_comboBox").SelectedItem = "内部";
