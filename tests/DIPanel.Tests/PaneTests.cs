@@ -52,6 +52,8 @@ namespace DIPanel.Tests
                 h.Run();
                 var button = h.Get<Button>("button_displayError");
                 Assert.True(Harness.WaitUntil(() => button.Visible));
+                Assert.True(h.Get<PictureBox>("pictureBox_error").Visible);
+                Assert.Equal("运行", h.RunButton.Text);
                 button.PerformClick();
                 FormErrorDisplay window = Application.OpenForms.OfType<FormErrorDisplay>().Single();
                 Assert.Contains("-88705", Harness.Find<TextBox>(window).Text);

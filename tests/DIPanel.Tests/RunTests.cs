@@ -161,7 +161,7 @@ namespace DIPanel.Tests
         [Theory]
         [InlineData("line")]
         [InlineData("port")]
-        public void ARefusedRunShowsTheErrorAndATimeoutOnlyResetsTheButton(string kind)
+        public void ATimeoutErrorOnlyResetsTheRunButton(string kind)
         {
             using (var h = new Harness(kind))
             {
@@ -170,15 +170,7 @@ namespace DIPanel.Tests
                 Assert.True(Harness.WaitUntil(() => !h.Sampling));
                 Assert.Equal("运行", h.RunButton.Text);
                 Assert.False(h.Get<Button>("button_displayError").Visible);
-
-                h.Get<NumericUpDown>("numericUpDown_timeout").Value = 10;
-                h.Mode("N采样");
-                h.Type("textBox_samplerate", "0");
-                h.Run();
-                Assert.True(Harness.WaitUntil(() => h.Get<Button>("button_displayError").Visible));
-                Assert.True(h.Get<PictureBox>("pictureBox_error").Visible);
-                Assert.Equal("运行", h.RunButton.Text);
-                Assert.Contains("-88705", h.Get<string>("m_errorMessage"));
+                Assert.Equal("", h.Get<string>("m_errorMessage"));
             }
         }
     }
