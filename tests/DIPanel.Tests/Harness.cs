@@ -72,6 +72,9 @@ namespace DIPanel.Tests
 
         public void Run() { RunButton.PerformButtonClick(); Application.DoEvents(); }
 
+        /// <summary>Waits until the run is off and its reader has left the task.</summary>
+        public bool WaitStopped() { return WaitUntil(() => !Sampling && !Get<bool>("m_start")); }
+
         /// <summary>Selects the channel list's rows of these physical names, as a user does.</summary>
         public void Select(params string[] names)
         {

@@ -82,7 +82,7 @@ namespace DIPanel.Tests
                 Assert.Equal(trigger, h.TrigParam);
 
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Sampling && !h.Get<bool>("m_start")));
+                Assert.True(h.WaitStopped());
                 Assert.Equal("/Dev1/PFI0", h.Task.Timing.SampleClockSource);
             }
         }

@@ -36,7 +36,7 @@ namespace DIPanel.Tests
             {
                 h.Mode("N采样");
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Sampling && !h.Get<bool>("m_start")));
+                Assert.True(h.WaitStopped());
                 Assert.Equal("运行", h.RunButton.Text);
                 Assert.Equal(h.IsPort ? 8 : 4, h.Chart.Series.Count);
                 for (int line = 0; line < h.Chart.Series.Count; line++)
@@ -58,9 +58,9 @@ namespace DIPanel.Tests
                 h.Mode("连续采样");
                 h.Type("textBox_samplerate", "1000");
                 h.Run();
-                var firstPoints = new List<object>();
-                Assert.True(Harness.WaitUntil(() => h.Chart.Series[0].Points.Count == 100 && firstPoints.Count == 0 && AddFirst(firstPoints, h)));
-                Assert.True(Harness.WaitUntil(() => h.Chart.Series[0].Points.FirstOrDefault() != firstPoints[0]));
+                Assert.True(Harness.WaitUntil(() => h.Chart.Series[0].Points.Count == 100));
+                object firstPoint = h.Chart.Series[0].Points[0];
+                Assert.True(Harness.WaitUntil(() => h.Chart.Series[0].Points.FirstOrDefault() != firstPoint));
                 h.Run();
                 Assert.True(Harness.WaitUntil(() => !h.Get<bool>("m_start")));
                 Assert.Equal("运行", h.RunButton.Text);
@@ -76,12 +76,6 @@ namespace DIPanel.Tests
                 Assert.True(Harness.WaitUntil(() => !h.Get<bool>("m_start"), 1000));
                 Assert.False(h.Get<Button>("button_displayError").Visible);
             }
-        }
-
-        private static bool AddFirst(List<object> points, Harness h)
-        {
-            points.Add(h.Chart.Series[0].Points[0]);
-            return true;
         }
 
         [Theory]
@@ -114,7 +108,7 @@ namespace DIPanel.Tests
                 Assert.False(h.InvertBox.Checked);
                 h.Mode("N采样");
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Sampling && !h.Get<bool>("m_start")));
+                Assert.True(h.WaitStopped());
                 for (int line = 0; line < 4; line++)
                 {
                     int inverted = line % 2;
@@ -135,7 +129,7 @@ namespace DIPanel.Tests
                 Assert.False(h.InvertBox.Checked);
                 h.Mode("N采样");
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Sampling && !h.Get<bool>("m_start")));
+                Assert.True(h.WaitStopped());
                 Assert.Equal(16, h.Chart.Series.Count);
                 // Port0 plain on traces 0-7; Port1 inverted on traces 8-15, its line L at bit 8+L.
                 Assert.Equal(Enumerable.Range(0, 100).Select(j => (double)(((j >> 2) & 1) + 3 * 2)), h.Trace(2));

@@ -24,7 +24,7 @@ namespace DIPanel.Tests
                 h.Get<NumericUpDown>("numericUpDown_timeout").Value = 5;
                 if (h.IsPort) h.Get<ComboBox>("writeRegen_comboBox").SelectedIndex = 1;
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Sampling && !h.Get<bool>("m_start")));
+                Assert.True(h.WaitStopped());
                 Timing timing = h.Task.Timing;
                 Assert.Equal("/Dev1/PFI1", timing.SampleClockSource);
                 Assert.Equal(5000, timing.SampleClockRate);
@@ -58,7 +58,7 @@ namespace DIPanel.Tests
                 boxes[2].SelectedItem = "下降";
                 h.Mode("N采样");
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Sampling && !h.Get<bool>("m_start")));
+                Assert.True(h.WaitStopped());
                 StartTrigger trigger = h.Task.Triggers.StartTrigger;
                 Assert.Equal(StartTriggerType.DigitalEdge, trigger.Type);
                 Assert.Equal("/Dev1/PFI0", trigger.DigitalEdgeSource);
@@ -66,7 +66,7 @@ namespace DIPanel.Tests
 
                 boxes[0].SelectedItem = "无触发";
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Sampling && !h.Get<bool>("m_start")));
+                Assert.True(h.WaitStopped());
                 Assert.Equal(StartTriggerType.None, h.Task.Triggers.StartTrigger.Type);
             }
         }
