@@ -1001,6 +1001,8 @@ namespace DIPanel
         {
             // The list is deep-copied so later edits in the panel do not change the caller's list.
             m_ChannelConfig = m_ListDeepCopy.Clone<DI_PortChannelConfig_Paras>(paras);
+            GetChannelNamesList();
+            m_ChanOperationFrm.AddNewChannel(m_channelAnotherNames, m_channelNames, m_DevType, m_channelNames, 0);
             m_sampParam = samplePara;
             m_RefreshTrigControls.Value = trigPara;
             // Maps the saved mode to a combo index. This assumes the device offers both N and
@@ -1537,9 +1539,10 @@ namespace DIPanel
                     break;
                 }
             }
-            // Shows the inversion state of the selected port. If no name matches, the previous
-            // m_channelID is used.
-            portReserved_CheckBox.Checked = m_ChannelConfig[m_channelID].portReserved;
+            // Shows the inversion state only when one port is selected, so that a selection of
+            // several ports does not spread the first one's state to the rest.
+            if (channelName.Count == 1)
+                portReserved_CheckBox.Checked = m_ChannelConfig[m_channelID].portReserved;
         }
         /// <summary>
         /// ChanOperationForm窗口委托，用来重命名通道

@@ -105,6 +105,8 @@ namespace DIPanel
             // The channel list is deep copied so later edits in this panel do not change the
             // caller's list.
             m_ChannelConfig = m_ListDeepCopy.Clone<DI_LineChannelConfig_Paras>(paras);
+            GetChannelNamesList();
+            m_ChanOperationFrm.AddNewChannel(m_channelAnotherNames, m_channelNames, m_DevType, m_channelNames, 0);
             m_sampParam = samplePara;
             m_RefreshTrigControls.Value = trigPara;
 

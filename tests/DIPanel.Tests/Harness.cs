@@ -26,10 +26,11 @@ namespace DIPanel.Tests
         public readonly bool IsPort;
         private readonly Form m_window = new Form();
 
-        public Harness(string kind)
+        /// <param name="panel">A panel the test has created and loaded as a host does, or null for the example's.</param>
+        public Harness(string kind, UserControl panel = null)
         {
             IsPort = kind == "port";
-            Panel = IsPort ? (UserControl)DIPanelDemo.Program.CreatePortPanel() : DIPanelDemo.Program.CreateLinePanel();
+            Panel = panel ?? (IsPort ? (UserControl)DIPanelDemo.Program.CreatePortPanel() : DIPanelDemo.Program.CreateLinePanel());
             m_window.ClientSize = new System.Drawing.Size(1020, 740);
             m_window.Controls.Add(Panel);
             m_window.Show();

@@ -56,22 +56,45 @@ namespace DIPanel.Tests
         [InlineData("port")]
         public void LoadBringsBackSavedSettingsAndRunsWithTheSavedClock(string kind)
         {
-            using (var h = new Harness(kind))
+            // As a host does: a panel for the task's two channels, loaded, then shown.
+            var sample = new SampParam { sampleMode = SampleQuantityMode.FiniteSamples, sampleRate = 2000, samplePerChan = 40, clkSource = "/Dev1/PFI0", edge = SampleClockActiveEdge.Falling, timeout = 3, regenMode = WriteRegenMode.DoNotAllowRegeneration };
+            var trigger = new TriggerParam { trigType = StartTriggerType.DigitalEdge, trigSource = "/Dev1/PFI2", trigEdge = DigitalEdgeStartTriggerEdge.Falling };
+            UserControl panel;
+            if (kind == "port")
             {
-                var sample = new SampParam { sampleMode = SampleQuantityMode.FiniteSamples, sampleRate = 2000, samplePerChan = 40, clkSource = "/Dev1/PFI0", edge = SampleClockActiveEdge.Falling, timeout = 3, regenMode = WriteRegenMode.DoNotAllowRegeneration };
-                var trigger = new TriggerParam { trigType = StartTriggerType.DigitalEdge, trigSource = "/Dev1/PFI2", trigEdge = DigitalEdgeStartTriggerEdge.Falling };
+                var ports = new List<DI_PortChannelConfig_Paras>
+                {
+                    new DI_PortChannelConfig_Paras { portName = "Dev1/Port0", channelAnotherName = "Low", devTypeForChannel = "SIM-DIO32", portReserved = true, lineCount = 8, factors = Enumerable.Repeat(1, 8).ToList() },
+                    new DI_PortChannelConfig_Paras { portName = "Dev1/Port2", channelAnotherName = "High", devTypeForChannel = "SIM-DIO32", lineCount = 8, factors = Enumerable.Repeat(0, 8).ToList() },
+                };
+                var portPanel = new DIPort_Panel("DIPortTask", "DIPort", DIPanelDemo.Program.DeviceNames(), ports.Select(p => p.portName).ToList(), DIPanelDemo.Program.DeviceAttributes());
+                portPanel.InitFormFromFile(ports, sample, trigger);
+                panel = portPanel;
+            }
+            else
+            {
+                var lines = new List<DI_LineChannelConfig_Paras>
+                {
+                    new DI_LineChannelConfig_Paras { channelName = "Dev1/Port0/line1", channelAnotherName = "Low", devTypeForChannel = "SIM-DIO32", bReserved = true, factors = 1 },
+                    new DI_LineChannelConfig_Paras { channelName = "Dev1/Port0/line3", channelAnotherName = "High", devTypeForChannel = "SIM-DIO32" },
+                };
+                var linePanel = new DI_Panel("DITask", "DI", DIPanelDemo.Program.DeviceNames(), lines.Select(l => l.channelName).ToList(), DIPanelDemo.Program.DeviceAttributes());
+                linePanel.InitFormFromFile(lines, sample, trigger);
+                panel = linePanel;
+            }
+            using (var h = new Harness(kind, panel))
+            {
+                Assert.Equal(new[] { "Low", "High" }, h.Aliases());
                 if (h.IsPort)
                 {
-                    var port = new DI_PortChannelConfig_Paras { portName = "Dev1/Port0", channelAnotherName = "Saved", devTypeForChannel = "SIM-DIO32", portReserved = true, lineCount = 8, factors = Enumerable.Repeat(1, 8).ToList() };
-                    h.Call("InitFormFromFile", new List<DI_PortChannelConfig_Paras> { port }, sample, trigger);
                     Assert.Equal("不允许重生成", h.Get<ComboBox>("writeRegen_comboBox").Text);
                     Assert.True(((DIPort_Panel)h.Panel).DIPortChannelConfig[0].portReserved);
+                    Assert.False(((DIPort_Panel)h.Panel).DIPortChannelConfig[1].portReserved);
+                    Assert.All(((DIPort_Panel)h.Panel).DIPortChannelConfig[1].factors, f => Assert.Equal(0, f));
                 }
                 else
                 {
-                    var line = new DI_LineChannelConfig_Paras { channelName = "Dev1/Port0/line0", channelAnotherName = "Saved", devTypeForChannel = "SIM-DIO32", bReserved = true, factors = 1 };
-                    h.Call("InitFormFromFile", new List<DI_LineChannelConfig_Paras> { line }, sample, trigger);
-                    Assert.Equal(1, ((DI_Panel)h.Panel).DIChannelConfig[0].factors);
+                    Assert.Equal(new[] { 1, 0 }, ((DI_Panel)h.Panel).DIChannelConfig.Select(c => c.factors));
                 }
                 Assert.Equal("N采样", h.Get<ComboBox>("sampleMode_comboBox").Text);
                 Assert.Equal("2000", h.Get<TextBox>("textBox_samplerate").Text);
