@@ -40,7 +40,7 @@ namespace DIPanel.Tests
         public void Dispose()
         {
             Close();
-            WaitUntil(() => !Get<bool>("m_start"), 1500);
+            WaitUntil(() => !Started, 1500);
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != m_window).ToList()) form.Dispose();
             m_window.Dispose();
         }
@@ -57,6 +57,7 @@ namespace DIPanel.Tests
         public SampParam SampleParam { get { return Get<SampParam>("m_sampParam"); } }
         public TriggerParam TrigParam { get { return Get<RefreshTrigControls>("m_RefreshTrigControls").Value; } }
         public bool Sampling { get { return Get<bool>("m_sampling"); } }
+        public bool Started { get { return Get<bool>("m_start"); } }
 
         public void Close() { Call(IsPort ? "DIPortPanel_PanelClosing" : "DIPanel_PanelClosing"); }
 
@@ -74,7 +75,7 @@ namespace DIPanel.Tests
         public void Run() { RunButton.PerformButtonClick(); Application.DoEvents(); }
 
         /// <summary>Waits until the run is off and its reader has left the task.</summary>
-        public bool WaitStopped() { return WaitUntil(() => !Sampling && !Get<bool>("m_start")); }
+        public bool WaitStopped() { return WaitUntil(() => !Sampling && !Started); }
 
         /// <summary>Selects the channel list's rows of these physical names, as a user does.</summary>
         public void Select(params string[] names)

@@ -136,7 +136,7 @@ namespace DIPanel.Tests
                 Assert.True(Harness.WaitUntil(() => h.Chart.Series[0].Points.Count > 0));
                 h.Close();
                 Assert.False(h.Sampling);
-                Assert.True(Harness.WaitUntil(() => !h.Get<bool>("m_start")));
+                Assert.True(Harness.WaitUntil(() => !h.Started));
                 Assert.Throws<DAQException>(() => h.Task.TaskAction.Start());
             }
         }

@@ -21,7 +21,7 @@ namespace DIPanel.Tests
                 Assert.True(seen.Any(v => v.StartsWith("True")) && seen.Any(v => v.StartsWith("False")));
                 Assert.Equal("停止", h.RunButton.Text);
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Get<bool>("m_start")));
+                Assert.True(Harness.WaitUntil(() => !h.Started));
                 Assert.Equal("运行", h.RunButton.Text);
                 Assert.False(h.Sampling);
             }
@@ -62,18 +62,18 @@ namespace DIPanel.Tests
                 object firstPoint = h.Chart.Series[0].Points[0];
                 Assert.True(Harness.WaitUntil(() => h.Chart.Series[0].Points.FirstOrDefault() != firstPoint));
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => !h.Get<bool>("m_start")));
+                Assert.True(Harness.WaitUntil(() => !h.Started));
                 Assert.Equal("运行", h.RunButton.Text);
 
                 // At 10 Hz one read of 100 samples takes ten seconds; abort must not wait for it.
                 h.Type("textBox_samplerate", "10");
                 h.Type("textBox_samplelen", "100");
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => h.Get<bool>("m_start")));
+                Assert.True(Harness.WaitUntil(() => h.Started));
                 h.Toolbar("abort_ToolStripMenuItem");
                 Assert.False(h.Sampling);
                 Assert.Equal("运行", h.RunButton.Text);
-                Assert.True(Harness.WaitUntil(() => !h.Get<bool>("m_start"), 1000));
+                Assert.True(Harness.WaitUntil(() => !h.Started, 1000));
                 Assert.False(h.Get<Button>("button_displayError").Visible);
             }
         }
