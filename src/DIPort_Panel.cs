@@ -987,9 +987,12 @@ namespace DIPanel
             m_RefreshTrigControls.Show();
             m_RefreshTrigControls.RefreshTrigItems(m_deviceAttribute[m_deviceID], 3);
             //---------------------------------------------------//
-            var phyndevices = m_deviceNames;
+            // Only the task's device is offered, as the list's add offers it, so a task stays on one
+            // card.
+            List<string> phyndevices;
+            List<DeviceAttribute> devattris;
+            GetProDeviceNameList(out phyndevices, out devattris);
             var channels = m_channelNames;
-            var devattris = m_deviceAttribute;
             //-------------配置“添加”通道对话框-------------//
             m_AddPhysicalFrm = new AddChannelToTaskForm(4, phyndevices, channels, devattris);
             m_AddPhysicalFrm.AddNewChanNamesDelegate += new AddChannelToTaskForm.AddNewChannelNames(AddNewChannelNamesToList);
@@ -1003,15 +1006,16 @@ namespace DIPanel
             m_ChannelConfig = m_ListDeepCopy.Clone<DI_PortChannelConfig_Paras>(paras);
             GetChannelNamesList();
             m_ChanOperationFrm.AddNewChannel(m_channelAnotherNames, m_channelNames, m_DevType, m_channelNames, 0);
+            ConfigChart_Y_CheckArray();
             m_sampParam = samplePara;
             m_RefreshTrigControls.Value = trigPara;
-            // Maps the saved mode to a combo index. This assumes the device offers both N and
-            // continuous modes, so that index 1 and index 2 exist.
+            // Selects the saved mode by its text, since the entries depend on the modes the device
+            // offers.
             switch (m_sampParam.sampleMode)
             {
-                case SampleQuantityMode.FiniteSamples: sampleMode_comboBox.SelectedIndex = 1;
+                case SampleQuantityMode.FiniteSamples: sampleMode_comboBox.SelectedItem = "N采样";
                     break;
-                case SampleQuantityMode.ContinuousSamples: sampleMode_comboBox.SelectedIndex = 2;
+                case SampleQuantityMode.ContinuousSamples: sampleMode_comboBox.SelectedItem = "连续采样";
                     break;
                 default: sampleMode_comboBox.SelectedIndex = 0;
                     break;
@@ -1123,7 +1127,7 @@ namespace DIPanel
                 {
                     // The device type is the text between the parentheses of the matching device
                     // name. For "Dev1(Type)" that is "Type".
-                    if (m_channelNames[i].Substring(0, m_channelNames[i].IndexOf("/")).Contains(str.Substring(0, str.IndexOf("("))))
+                    if (m_channelNames[i].Substring(0, m_channelNames[i].IndexOf("/")) == str.Substring(0, str.IndexOf("(")))
                     {
                         m_currentPortInfo.devTypeForChannel = str.Substring(str.IndexOf("(") + 1, str.IndexOf(")") - str.IndexOf("(") - 1);
                     }
@@ -1221,14 +1225,28 @@ namespace DIPanel
         }
         private void textBox_samplelen_LostFocus(object sender, EventArgs e)
         {
+            int samplePerChan;
+            // Text that is no whole number puts the last value back.
+            if (!int.TryParse(textBox_samplelen.Text, out samplePerChan))
+            {
+                textBox_samplelen.Text = m_sampParam.samplePerChan.ToString();
+                return;
+            }
             m_ParamChanged = true;
-            m_sampParam.samplePerChan = Convert.ToInt32(textBox_samplelen.Text);
+            m_sampParam.samplePerChan = samplePerChan;
             ConfigChart_X();
         }
         private void textBox_samplerate_LostFocus(object sender, EventArgs e)
         {
+            double sampleRate;
+            // Text that is no number puts the last value back.
+            if (!double.TryParse(textBox_samplerate.Text, out sampleRate))
+            {
+                textBox_samplerate.Text = m_sampParam.sampleRate.ToString();
+                return;
+            }
             m_ParamChanged = true;
-            m_sampParam.sampleRate = Convert.ToDouble(textBox_samplerate.Text);
+            m_sampParam.sampleRate = sampleRate;
         }
         private void ConfigCtrl_TextChanged(object sender, EventArgs e)
         {
@@ -1250,9 +1268,8 @@ namespace DIPanel
                             ConfigSampModeRelatedCtrlStatus(sampleMode_comboBox.Text);//每当采样模式改变时都要调用该方法
                             GetSampleModeValue(); break;
                         // Non-internal sources are stored as "/Device/Terminal", for example
-                        // "/Dev1/PFI0". SelectedIndexChanged writes the same field and maps "内部"
-                        // to "".
-                        case 1: m_sampParam.clkSource = "/" + m_deviceNames[m_deviceID].Substring(0, m_deviceNames[m_deviceID].IndexOf("(")) + "/" + sampClk_comboBox.Text; break;
+                        // "/Dev1/PFI0", and "内部" as "", as SelectedIndexChanged stores them.
+                        case 1: m_sampParam.clkSource = sampClk_comboBox.Text == "内部" ? "" : "/" + m_deviceNames[m_deviceID].Substring(0, m_deviceNames[m_deviceID].IndexOf("(")) + "/" + sampClk_comboBox.Text; break;
                         case 2: m_sampParam.edge = sampEdge_comboBox.SelectedIndex == 0 ? SampleClockActiveEdge.Rising : SampleClockActiveEdge.Falling; break;
                         case 3: m_sampParam.timeout = Convert.ToDouble(numericUpDown_timeout.Text); break;
                         default: break;
@@ -1595,13 +1612,13 @@ namespace DIPanel
                         var s = item;
                         if (s.Contains(newName + "_"))//只在名称为m_strName_*时，选择比较数字大小
                         {
-                            // Only suffixes with no further "_" are compared. Convert.ToInt32
-                            // throws if such a suffix is not numeric.
+                            // Only numeric suffixes with no further "_" are compared.
+                            int suffix;
                             if (!s.Substring((newName + "_").Length).Contains("_"))
                             {
-                                if (Convert.ToInt32(s.Substring((newName + "_").Length)) > num)
+                                if (int.TryParse(s.Substring((newName + "_").Length), out suffix) && suffix > num)
                                 {
-                                    num = Convert.ToInt32(s.Substring((newName + "_").Length));
+                                    num = suffix;
                                 }
                             }
                         }
@@ -1700,6 +1717,15 @@ namespace DIPanel
             {
                 return;
             }
+            // The task's device is the one of the added ports, which changes only once every port
+            // was deleted and ports of another card are added.
+            for (var i = 0; i < m_deviceNames.Count && newNames.Count > 0; i++)
+            {
+                if (newNames[0].Substring(0, newNames[0].IndexOf("(")) == m_deviceNames[i].Substring(0, m_deviceNames[i].IndexOf("(")))
+                {
+                    m_deviceID = i;
+                }
+            }
             foreach (string i in newNames)
             {
                 DI_PortChannelConfig_Paras configInfo = new DI_PortChannelConfig_Paras();
@@ -1729,7 +1755,7 @@ namespace DIPanel
                     }
                 }
                 configInfo.factors = new List<int>();
-                for (int j = 0; j < m_currentPortInfo.lineCount; j++)
+                for (int j = 0; j < configInfo.lineCount; j++)
                 {
                     configInfo.factors.Add(0);
                 }
@@ -1836,11 +1862,17 @@ namespace DIPanel
             try
             {
                 ResetMessageInfo();
-                // When sampling is on and a setting has changed, m_sampling stays true, so the
-                // branch below starts a fresh read thread. That thread rebuilds the task if
-                // channel or trigger flags are still set. In every other case the click just
-                // toggles between running and stopped.
-                if (m_sampling && (m_ParamChanged || m_channelChanged || m_RefreshTrigControls.TrigParamChanged))//正运行时需要手动操作一次运行以停止后，才执行下一次界面检查的操作，，3项参数都要检查,同时要检查触发参数改变的状况
+                // The worker clicks with no sender once its read has ended. If the user has
+                // stopped the run meanwhile, there is nothing left to do.
+                if (sender == null && !m_sampling)
+                {
+                    return;
+                }
+                // When the worker clicks after a setting change ended its loop, m_sampling stays
+                // true, so the branch below starts a fresh read thread. That thread rebuilds the
+                // task if channel or trigger flags are still set. In every other case, a user's
+                // click included, the click just toggles between running and stopped.
+                if (sender == null && m_sampling && (m_ParamChanged || m_channelChanged || m_RefreshTrigControls.TrigParamChanged))//正运行时需要手动操作一次运行以停止后，才执行下一次界面检查的操作，，3项参数都要检查,同时要检查触发参数改变的状况
                 {
                     // Only the parameter flag is cleared here. The channel and trigger flags must
                     // stay set so ReadData sees them and recreates the task.
@@ -2014,8 +2046,12 @@ namespace DIPanel
                 {
                     this.Invoke(m_ShowErrorDelegate, err.ToString());
                 }
-                daqTask.TaskAction.Stop();
-                daqTask.TaskAction.Clear();
+                // The task is null when creating the first one failed.
+                if (daqTask != null)
+                {
+                    daqTask.TaskAction.Stop();
+                    daqTask.TaskAction.Clear();
+                }
             }
         }
         private void OneSampleDisplay(uint value)
@@ -2046,15 +2082,15 @@ namespace DIPanel
                     // off,on,off and 0,4,6.
                     if (m_ChannelConfig[i].portReserved)
                     {
-                        temp0.Add(((value & (1 << j)) == (1 << j) ? (0) : (1)) == 1 ? true : false);
+                        temp0.Add(((value & (1u << j)) == (1u << j) ? (0) : (1)) == 1 ? true : false);
                         // Each line's 0/1 is offset by 3·j so the step traces stack without
                         // overlapping. This matches the Y axis set in ConfigChart_Y_CheckArray.
-                        temp1.Add(((value & (1 << j)) == (1 << j) ? (0) : (1)) + j * 3);
+                        temp1.Add(((value & (1u << j)) == (1u << j) ? (0) : (1)) + j * 3);
                     }
                     else
                     {
-                        temp0.Add(((value & (1 << j)) == (1 << j) ? (1) : (0)) == 1 ? true : false);
-                        temp1.Add(((value & (1 << j)) == (1 << j) ? (1) : (0)) + j * 3);
+                        temp0.Add(((value & (1u << j)) == (1u << j) ? (1) : (0)) == 1 ? true : false);
+                        temp1.Add(((value & (1u << j)) == (1u << j) ? (1) : (0)) + j * 3);
                     }
                 }
                 tempLineCount += m_ChannelConfig[i].lineCount;
@@ -2068,13 +2104,14 @@ namespace DIPanel
         /// <param name="data"></param>
         private void DrawLineForm(uint[] data)
         {
-            // X values are the sample indices 0..samplePerChan−1. The data array must hold at
-            // least that many words.
-            var xAxis = new int[m_sampParam.samplePerChan];
+            // X values are the sample indices 0..samplePerChan−1. The sample count can change
+            // while a read runs, so no more than the read's data is drawn.
+            var samples = Math.Min(data.Length, m_sampParam.samplePerChan);
+            var xAxis = new int[samples];
             var temp = new List<int[]>();
             var temp2 = new List<int>();
             var per = 0;
-            for (var i = 0; i < m_sampParam.samplePerChan; i++)
+            for (var i = 0; i < samples; i++)
             {
                 xAxis[i] = i;
                 bool[] data0;
@@ -2089,7 +2126,7 @@ namespace DIPanel
             for (var i = 0; i < per; i++)
             {
                 temp2.Clear();
-                for (var j = 0; j < m_sampParam.samplePerChan; j++)
+                for (var j = 0; j < samples; j++)
                 {
                     var ps = temp[j];
                     temp2.Add(ps[i]);
@@ -2195,13 +2232,18 @@ namespace DIPanel
         /// </summary>
         public void DIPortPanel_PanelClosing()
         {
-            // A running panel is first stopped through the run handler so the worker leaves its
-            // loop before the task is cleared.
+            // A running panel is stopped through the run handler, which sets m_release, so the
+            // worker stops and clears the task itself once it leaves its loop. An abort ends a
+            // read that is still waiting.
             if (m_sampling)//运行状态下，关闭通道面板时，需要停止运行
             {
                 run_toolStripSplitButton_ButtonClick(run_toolStripSplitButton, null);
+                if (m_start)
+                {
+                    daqTask.TaskAction.Abort();
+                }
             }
-            if (daqTask != null)
+            else if (daqTask != null)
             {
                 daqTask.TaskAction.Clear();
             }

@@ -107,6 +107,8 @@ namespace DIPanel
             m_ChannelConfig = m_ListDeepCopy.Clone<DI_LineChannelConfig_Paras>(paras);
             GetChannelNamesList();
             m_ChanOperationFrm.AddNewChannel(m_channelAnotherNames, m_channelNames, m_DevType, m_channelNames, 0);
+            chart1.Series.Clear();
+            AddChart_Y_CheckArray(m_channelNames);
             m_sampParam = samplePara;
             m_RefreshTrigControls.Value = trigPara;
 
@@ -114,10 +116,10 @@ namespace DIPanel
             switch(m_sampParam.sampleMode)
             {
                 case SampleQuantityMode.FiniteSamples:
-                    sampleMode_comboBox.SelectedIndex =1;
+                    sampleMode_comboBox.SelectedItem = "N采样";
                     break;
                 case SampleQuantityMode.ContinuousSamples:
-                    sampleMode_comboBox.SelectedIndex = 2;
+                    sampleMode_comboBox.SelectedItem = "连续采样";
                     break;
                 default:
                     sampleMode_comboBox.SelectedIndex = 0;
@@ -287,14 +289,28 @@ namespace DIPanel
         }
         private void textBox_samplelen_LostFocus(object sender, EventArgs e)
         {
+            int samplePerChan;
+            // Text that is no whole number puts the last value back.
+            if (!int.TryParse(this.textBox_samplelen.Text, out samplePerChan))
+            {
+                this.textBox_samplelen.Text = m_sampParam.samplePerChan.ToString();
+                return;
+            }
             m_ParamChanged = true;
-            m_sampParam.samplePerChan = Convert.ToInt32(this.textBox_samplelen.Text);
+            m_sampParam.samplePerChan = samplePerChan;
             ConfigChart_X();
         }
         private void textBox_samplerate_LostFocus(object sender, EventArgs e)
         {
+            double sampleRate;
+            // Text that is no number puts the last value back.
+            if (!double.TryParse(this.textBox_samplerate.Text, out sampleRate))
+            {
+                this.textBox_samplerate.Text = m_sampParam.sampleRate.ToString();
+                return;
+            }
             m_ParamChanged = true;
-            m_sampParam.sampleRate = Convert.ToDouble(this.textBox_samplerate.Text);
+            m_sampParam.sampleRate = sampleRate;
         }
         //配置采样参数
         private void ConfigCtrl_TextChanged(object sender, EventArgs e)
@@ -316,8 +332,9 @@ namespace DIPanel
                             break;
                         case 1:
                             // The clock source path takes the form "/DeviceName/Source", with the
-                            // device name being the text before "(" in the entry.
-                            m_sampParam.clkSource = "/" + m_deviceNames[m_deviceID].Substring(0, m_deviceNames[m_deviceID].IndexOf("(")) + "/" + this.sampClk_comboBox.Text;
+                            // device name being the text before "(" in the entry; the internal
+                            // clock is an empty source, as in SelectedIndexChanged.
+                            m_sampParam.clkSource = this.sampClk_comboBox.Text == "内部" ? "" : "/" + m_deviceNames[m_deviceID].Substring(0, m_deviceNames[m_deviceID].IndexOf("(")) + "/" + this.sampClk_comboBox.Text;
                             break;
                         case 2:
                             m_sampParam.edge = sampEdge_comboBox.SelectedIndex == 0 ? SampleClockActiveEdge.Rising : SampleClockActiveEdge.Falling;
@@ -654,11 +671,12 @@ namespace DIPanel
                         // counted, and the highest suffix is found so the renamed channels
                         // continue from it: with "a_0" and "a_2" present, renaming two channels to
                         // "a" gives "a_3" and "a_4".
+                        int suffix;
                         if (checkChannelNames.Contains(newName + "_") && !checkChannelNames.Substring((newName + "_").Length).Contains("_"))
                         {
-                            if (Convert.ToInt32(checkChannelNames.Substring((newName + "_").Length)) > numLast)
+                            if (int.TryParse(checkChannelNames.Substring((newName + "_").Length), out suffix) && suffix > numLast)
                             {
-                                numLast = Convert.ToInt32(checkChannelNames.Substring((newName + "_").Length));
+                                numLast = suffix;
                             }
                         }
                     }
@@ -749,6 +767,15 @@ namespace DIPanel
             {
                 return;
             }
+            // The task's device is the one of the added channels, which changes only once every
+            // channel was deleted and channels of another card are added.
+            for (int i = 0; i < m_deviceNames.Count && newNames.Count > 0; i++)
+            {
+                if (newNames[0].Substring(0, newNames[0].IndexOf("(")) == m_deviceNames[i].Substring(0, m_deviceNames[i].IndexOf("(")))
+                {
+                    m_deviceID = i;
+                }
+            }
 
             DI_LineChannelConfig_Paras tempInfo;
             foreach (string name in newNames)
@@ -836,10 +863,16 @@ namespace DIPanel
             try
             {
                 ResetMessageInfo();//主动清除错误信息
-                // While sampling, a pending change does not stop the run; the flag is cleared and
-                // a new reader thread is started, while the old loop has already left or will
-                // leave on the change flags.
-                if (m_sampling && (m_ParamChanged || m_channelChanged || m_RefreshTrigControls.TrigParamChanged))
+                // The reader thread clicks with no sender once its read has ended; if the user
+                // has stopped the run meanwhile, there is nothing left to do.
+                if (sender == null && !m_sampling)
+                {
+                    return;
+                }
+                // Only the reader thread's click, made after a pending change ended its loop,
+                // keeps the run going: the flag is cleared and a new reader thread is started. A
+                // user's click always toggles between run and stop.
+                if (sender == null && m_sampling && (m_ParamChanged || m_channelChanged || m_RefreshTrigControls.TrigParamChanged))
                 {
                     ///
                     //(1)采集期间更改采集参数
@@ -850,8 +883,8 @@ namespace DIPanel
                 }
                 else
                 {
-                    // Only here does the button toggle between run and stop; the other branch
-                    // keeps sampling on so the task restarts with the new settings.
+                    // Here the button toggles between run and stop; the other branch keeps
+                    // sampling on so the task restarts with the new settings.
                     m_sampling = !m_sampling;
                     m_ParamChanged = false;
                     m_RefreshTrigControls.TrigParamChanged = false;
@@ -1039,17 +1072,22 @@ namespace DIPanel
                 {
                     this.Invoke(this.m_ShowErrorDelegate, new object[] { exp.ToString() });
                 }
-                daqTask.TaskAction.Stop();
-                daqTask.TaskAction.Clear();
+                // The task is null when creating the first one failed.
+                if (null != daqTask)
+                {
+                    daqTask.TaskAction.Stop();
+                    daqTask.TaskAction.Clear();
+                }
             }
         }
         private void DrawLineForm(uint[] data)
         {
-            // Buffers are sized from samplePerChan, not from data.Length, so the read must return
-            // at least that many samples or the indexing runs past the end of data.
-            int[] val = new int[m_sampParam.samplePerChan];
-            double[] time = new double[m_sampParam.samplePerChan];
-            for (int j = 0; j < m_sampParam.samplePerChan; j++)
+            // The sample count can change while a read runs, so no more than the read's data is
+            // drawn.
+            int samples = Math.Min(data.Length, m_sampParam.samplePerChan);
+            int[] val = new int[samples];
+            double[] time = new double[samples];
+            for (int j = 0; j < samples; j++)
                 time[j] = j;
             for (int i = 0; i < m_ChannelConfig.Count; i++)
             {
@@ -1057,9 +1095,9 @@ namespace DIPanel
                 // channel name, so "Dev1/Port0/line3" tests bit 3 (mask 8) of every sample word.
                 int num = m_ChannelConfig[i].channelName.IndexOf("line");
                 int channelNum = Convert.ToInt32(m_ChannelConfig[i].channelName.Substring(num + 4));
-                for (int j = 0; j < m_sampParam.samplePerChan; j++)
+                for (int j = 0; j < samples; j++)
                 {
-                    val[j] = ((Convert.ToInt32(data[j]) & (1 << channelNum)) == (1 << channelNum) ? 1 : 0);
+                    val[j] = ((data[j] & (1u << channelNum)) == (1u << channelNum) ? 1 : 0);
                     //判断线取反
                     if (m_ChannelConfig[i].factors == 1)
                     {
@@ -1097,7 +1135,10 @@ namespace DIPanel
         private void addChan_toolStripButton_Click(object sender, EventArgs e)
         {
             //添加通道
-            this.m_AddPhysicalFrm = new AddChannelToTaskForm(3, m_deviceNames, m_channelNames, m_deviceAttribute);
+            List<string> devNames = new List<string>();
+            List<DeviceAttribute> devAttribute = new List<DeviceAttribute>();
+            GetProDeviceNameList(out devNames, out devAttribute);//只显示任务所用的设备
+            this.m_AddPhysicalFrm = new AddChannelToTaskForm(3, devNames, m_channelNames, devAttribute);
             this.m_AddPhysicalFrm.AddNewChanNamesDelegate += AddNewChannelNamesToList;
             this.m_AddPhysicalFrm.ChannelType = 3;
             this.m_AddPhysicalFrm.UpdateControl();
@@ -1214,11 +1255,16 @@ namespace DIPanel
         {
             if (m_sampling)
             {
-                // Stopping through the button handler lets the reader thread leave its loop before
-                // the task is cleared here.
+                // Stopping through the button handler sets m_release, so the reader thread stops
+                // and clears the task itself once it leaves its loop; an abort ends a read that is
+                // still waiting.
                 run_toolStripSplitButton_ButtonClick(this.run_toolStripSplitButton, null);
+                if (m_start)
+                {
+                    daqTask.TaskAction.Abort();
+                }
             }
-            if (null != daqTask)
+            else if (null != daqTask)
             {
                 daqTask.TaskAction.Clear();
             }

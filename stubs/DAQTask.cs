@@ -76,7 +76,11 @@ namespace ArtTechnology.ArtDAQ
 
         internal void Stop()
         {
-            lock (m_sync) if (m_state == State.Running) m_state = State.Stopped;
+            lock (m_sync)
+            {
+                if (m_state == State.Cleared) throw new DAQException(-88710, "任务已清除");
+                if (m_state == State.Running) m_state = State.Stopped;
+            }
         }
 
         internal void Abort()

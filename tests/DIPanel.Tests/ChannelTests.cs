@@ -29,11 +29,13 @@ namespace DIPanel.Tests
                 h.Toolbar("addChan_toolStripButton");
                 AddChannelToTaskForm dialog = h.Get<AddChannelToTaskForm>("m_AddPhysicalFrm");
                 List<string> offered = PickList(dialog).Items.Cast<string>().ToList();
-                Assert.Equal(4 * 32 * 2 / 4 - 4, offered.Count);
+                // Only the task's card is offered.
+                Assert.Equal(4 * 8 - 4, offered.Count);
                 Assert.Equal("Dev1(SIM-DIO32)/Port0/line4", offered[0]);
-                Assert.Contains("Dev2(SIM-DIO32)/Port3/line7", offered);
+                Assert.DoesNotContain(offered, n => n.StartsWith("Dev2"));
+                dialog.Close();
 
-                string message = Harness.MessageOf(() => Pick(dialog, "Dev1(SIM-DIO32)/Port0/line5", "Dev2(SIM-DIO32)/Port0/line0"));
+                string message = Harness.MessageOf(() => h.Call("AddNewChannelNamesToList", new List<string> { "Dev1(SIM-DIO32)/Port0/line5", "Dev2(SIM-DIO32)/Port0/line0" }));
                 Assert.Equal("不支持多板卡任务创建", message);
                 Assert.Equal(4, h.Aliases().Count);
 
@@ -63,6 +65,23 @@ namespace DIPanel.Tests
                 h.Toolbar("addChan_toolStripButton");
                 Assert.Same(dialog, h.Get<AddChannelToTaskForm>("m_AddPhysicalFrm"));
                 Assert.DoesNotContain("Dev1(SIM-DIO32)/Port2", PickList(dialog).Items.Cast<string>());
+            }
+
+            // Once every port is deleted, ports of another card take that card's line counts and clock terminals.
+            var devices = DIPanelDemo.Program.DeviceAttributes();
+            devices[1].iDIOLLines[1] = 4;
+            using (var h = new Harness("port", new DIPort_Panel("DIPortTask", "DIPort", DIPanelDemo.Program.DeviceNames(), new List<string> { "Dev1/Port0" }, devices)))
+            {
+                h.Select("Dev1/Port0");
+                h.ListButton("删除");
+                h.ListButton("添加");
+                Pick(h.Get<AddChannelToTaskForm>("m_AddPhysicalFrm"), "Dev2(SIM-DIO32)/Port1");
+                DI_PortChannelConfig_Paras port = ((DIPort_Panel)h.Panel).DIPortChannelConfig.Single();
+                Assert.Equal(4, port.lineCount);
+                Assert.Equal(4, port.factors.Count);
+                Assert.Equal(4, h.Chart.Series.Count);
+                h.Get<ComboBox>("sampClk_comboBox").SelectedItem = "PFI1";
+                Assert.Equal("/Dev2/PFI1", h.SampleParam.clkSource);
             }
         }
 
@@ -127,9 +146,12 @@ namespace DIPanel.Tests
                 Assert.Equal("通道名称已存在。任务中不允许使用重复名称。", Harness.MessageOf(() => Rename(h, alias + "_2")));
                 Assert.Equal(alias, h.Aliases()[0]);
 
-                h.Select(prefix + "0", prefix + "2", prefix + "3");
+                // A name of another channel with a suffix that is no number is left out of the count.
+                h.Select(prefix + "3");
+                Rename(h, "A_x");
+                h.Select(prefix + "0", prefix + "2");
                 Rename(h, "A");
-                Assert.Equal(new[] { "A_5", "A_4", "A_6", "A_7" }, h.Aliases());
+                Assert.Equal(new[] { "A_5", "A_4", "A_6", "A_x" }, h.Aliases());
             }
         }
 

@@ -56,7 +56,7 @@ namespace DIPanel.Tests
         [InlineData("port")]
         public void LoadBringsBackSavedSettingsAndRunsWithTheSavedClock(string kind)
         {
-            // As a host does: a panel for the task's two channels, loaded, then shown.
+            // As a host does: a panel created, loaded, then shown; here it is created for the first channel only.
             var sample = new SampParam { sampleMode = SampleQuantityMode.FiniteSamples, sampleRate = 2000, samplePerChan = 40, clkSource = "/Dev1/PFI0", edge = SampleClockActiveEdge.Falling, timeout = 3, regenMode = WriteRegenMode.DoNotAllowRegeneration };
             var trigger = new TriggerParam { trigType = StartTriggerType.DigitalEdge, trigSource = "/Dev1/PFI2", trigEdge = DigitalEdgeStartTriggerEdge.Falling };
             UserControl panel;
@@ -67,7 +67,7 @@ namespace DIPanel.Tests
                     new DI_PortChannelConfig_Paras { portName = "Dev1/Port0", channelAnotherName = "Low", devTypeForChannel = "SIM-DIO32", portReserved = true, lineCount = 8, factors = Enumerable.Repeat(1, 8).ToList() },
                     new DI_PortChannelConfig_Paras { portName = "Dev1/Port2", channelAnotherName = "High", devTypeForChannel = "SIM-DIO32", lineCount = 8, factors = Enumerable.Repeat(0, 8).ToList() },
                 };
-                var portPanel = new DIPort_Panel("DIPortTask", "DIPort", DIPanelDemo.Program.DeviceNames(), ports.Select(p => p.portName).ToList(), DIPanelDemo.Program.DeviceAttributes());
+                var portPanel = new DIPort_Panel("DIPortTask", "DIPort", DIPanelDemo.Program.DeviceNames(), ports.Take(1).Select(p => p.portName).ToList(), DIPanelDemo.Program.DeviceAttributes());
                 portPanel.InitFormFromFile(ports, sample, trigger);
                 panel = portPanel;
             }
@@ -78,13 +78,15 @@ namespace DIPanel.Tests
                     new DI_LineChannelConfig_Paras { channelName = "Dev1/Port0/line1", channelAnotherName = "Low", devTypeForChannel = "SIM-DIO32", bReserved = true, factors = 1 },
                     new DI_LineChannelConfig_Paras { channelName = "Dev1/Port0/line3", channelAnotherName = "High", devTypeForChannel = "SIM-DIO32" },
                 };
-                var linePanel = new DI_Panel("DITask", "DI", DIPanelDemo.Program.DeviceNames(), lines.Select(l => l.channelName).ToList(), DIPanelDemo.Program.DeviceAttributes());
+                var linePanel = new DI_Panel("DITask", "DI", DIPanelDemo.Program.DeviceNames(), lines.Take(1).Select(l => l.channelName).ToList(), DIPanelDemo.Program.DeviceAttributes());
                 linePanel.InitFormFromFile(lines, sample, trigger);
                 panel = linePanel;
             }
             using (var h = new Harness(kind, panel))
             {
                 Assert.Equal(new[] { "Low", "High" }, h.Aliases());
+                Assert.Equal(h.IsPort ? 16 : 2, h.Chart.Series.Count);
+                Assert.Equal(h.IsPort ? "Dev1/Port2/line7" : "Dev1/Port0/line3", h.Leds.LabText.Last());
                 if (h.IsPort)
                 {
                     Assert.Equal("不允许重生成", h.Get<ComboBox>("writeRegen_comboBox").Text);
@@ -107,6 +109,7 @@ namespace DIPanel.Tests
                 h.Run();
                 Assert.True(h.WaitStopped());
                 Assert.Equal("/Dev1/PFI0", h.Task.Timing.SampleClockSource);
+                Assert.Equal(40, h.Chart.Series.Last().Points.Count);
             }
         }
 
@@ -131,13 +134,17 @@ namespace DIPanel.Tests
         {
             using (var h = new Harness(kind))
             {
+                // Closed during a read of one second, the read ends at once and the task is cleared after it.
                 h.Mode("连续采样");
+                h.Type("textBox_samplerate", "100");
                 h.Run();
-                Assert.True(Harness.WaitUntil(() => h.Chart.Series[0].Points.Count > 0));
+                Assert.True(Harness.WaitUntil(() => h.Started));
                 h.Close();
                 Assert.False(h.Sampling);
-                Assert.True(Harness.WaitUntil(() => !h.Started));
+                Assert.True(Harness.WaitUntil(() => !h.Started, 500));
+                System.Threading.Thread.Sleep(50);
                 Assert.Throws<DAQException>(() => h.Task.TaskAction.Start());
+                Assert.False(h.Get<Button>("button_displayError").Visible);
             }
         }
     }

@@ -45,6 +45,20 @@ namespace DIPanel.Tests
                 System.Threading.Thread.Sleep(200);
                 Application.DoEvents();
                 Assert.False(h.Sampling);
+
+                // Stopped during a read of two seconds, the end of that read does not start it again.
+                h.Type("textBox_samplerate", "10");
+                h.Type("textBox_samplelen", "20");
+                h.Run();
+                Assert.True(Harness.WaitUntil(() => h.Started));
+                var task = h.Task;
+                h.Run();
+                Assert.True(Harness.WaitUntil(() => !h.Started, 3000));
+                System.Threading.Thread.Sleep(200);
+                Application.DoEvents();
+                Assert.Same(task, h.Task);
+                Assert.False(h.Sampling);
+                Assert.Equal("运行", h.RunButton.Text);
             }
         }
 
@@ -92,6 +106,18 @@ namespace DIPanel.Tests
                 Assert.True(Harness.WaitUntil(() => h.Task.Timing.SamplesPerChannel == 20 && h.Chart.Series[0].Points.Count == 20));
                 Assert.True(h.Sampling);
                 Assert.Equal("停止", h.RunButton.Text);
+
+                // A stop clicked after a change, while a read of two seconds still runs, stops the run.
+                h.Type("textBox_samplerate", "10");
+                Assert.True(Harness.WaitUntil(() => h.Task.Timing.SampleClockRate == 10 && h.Started));
+                h.Type("textBox_samplelen", "30");
+                h.Run();
+                Assert.False(h.Sampling);
+                Assert.Equal("运行", h.RunButton.Text);
+                Assert.True(Harness.WaitUntil(() => !h.Started, 3000));
+                System.Threading.Thread.Sleep(200);
+                Application.DoEvents();
+                Assert.False(h.Sampling);
             }
         }
 
@@ -122,19 +148,22 @@ namespace DIPanel.Tests
         {
             using (var h = new Harness("port"))
             {
-                h.Call("AddNewChannelNamesToList", new List<string> { "Dev1(SIM-DIO32)/Port1" });
+                h.Call("AddNewChannelNamesToList", new List<string> { "Dev1(SIM-DIO32)/Port1", "Dev1(SIM-DIO32)/Port2", "Dev1(SIM-DIO32)/Port3" });
                 h.Select("Dev1/Port1");
                 h.InvertBox.Checked = true;
                 h.Select("Dev1/Port0");
                 Assert.False(h.InvertBox.Checked);
                 h.Mode("N采样");
+                h.Type("textBox_samplelen", "200");
                 h.Run();
                 Assert.True(h.WaitStopped());
-                Assert.Equal(16, h.Chart.Series.Count);
+                Assert.Equal(32, h.Chart.Series.Count);
                 // Port0 plain on traces 0-7; Port1 inverted on traces 8-15, its line L at bit 8+L.
-                Assert.Equal(Enumerable.Range(0, 100).Select(j => (double)(((j >> 2) & 1) + 3 * 2)), h.Trace(2));
-                Assert.Equal(Enumerable.Range(0, 100).Select(j => (double)((((j >> 2) & 1) ^ 1) + 3 * 10)), h.Trace(10));
-                Assert.Equal(new[] { false, true }, ((DIPort_Panel)h.Panel).DIPortChannelConfig.Select(c => c.portReserved));
+                Assert.Equal(Enumerable.Range(0, 200).Select(j => (double)(((j >> 2) & 1) + 3 * 2)), h.Trace(2));
+                Assert.Equal(Enumerable.Range(0, 200).Select(j => (double)((((j >> 2) & 1) ^ 1) + 3 * 10)), h.Trace(10));
+                // Port3's line 7 is the word's bit 31.
+                Assert.Equal(Enumerable.Range(0, 200).Select(j => (double)(((j >> 7) & 1) + 3 * 31)), h.Trace(31));
+                Assert.Equal(new[] { false, true, false, false }, ((DIPort_Panel)h.Panel).DIPortChannelConfig.Select(c => c.portReserved));
             }
         }
 

@@ -35,6 +35,14 @@ namespace DIPanel.Tests
                 Assert.Equal(h.IsPort ? WriteRegenMode.DoNotAllowRegeneration : WriteRegenMode.AllowRegeneration, h.SampleParam.regenMode);
                 Assert.Equal(30, h.Chart.Series[0].Points.Count);
 
+                // Text that is no number puts the last value back.
+                h.Type("textBox_samplelen", "");
+                h.Type("textBox_samplerate", "abc");
+                Assert.Equal("30", h.Get<TextBox>("textBox_samplelen").Text);
+                Assert.Equal("5000", h.Get<TextBox>("textBox_samplerate").Text);
+                Assert.Equal(30, h.SampleParam.samplePerChan);
+                Assert.Equal(5000, h.SampleParam.sampleRate);
+
                 h.Get<ComboBox>("sampClk_comboBox").SelectedItem = "内部";
                 h.Mode("连续采样");
                 h.Run();
