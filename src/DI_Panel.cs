@@ -1134,15 +1134,8 @@ namespace DIPanel
         //添加通道和删除通道
         private void addChan_toolStripButton_Click(object sender, EventArgs e)
         {
-            //添加通道
-            List<string> devNames = new List<string>();
-            List<DeviceAttribute> devAttribute = new List<DeviceAttribute>();
-            GetProDeviceNameList(out devNames, out devAttribute);//只显示任务所用的设备
-            this.m_AddPhysicalFrm = new AddChannelToTaskForm(3, devNames, m_channelNames, devAttribute);
-            this.m_AddPhysicalFrm.AddNewChanNamesDelegate += AddNewChannelNamesToList;
-            this.m_AddPhysicalFrm.ChannelType = 3;
-            this.m_AddPhysicalFrm.UpdateControl();
-            this.m_AddPhysicalFrm.Show();
+            //添加通道：与通道列表的添加相同，只显示任务所用的设备
+            AddChannel_Delegate();
         }
         private void deleteChan_toolStripButton_Click(object sender, EventArgs e)
         {
