@@ -238,7 +238,7 @@ namespace DIPanel
 
             this.sampleMode_comboBox.SelectedIndex = 0;
             //采样模式:1采样
-            m_sampParam.sampleMode = (SampleQuantityMode)0;
+            m_sampParam.sampleMode = SampleQuantityMode.None;
             //采样频率、采样点数:最大采样率、最小采样点数
             m_sampParam.sampleRate = Convert.ToDouble(this.textBox_samplerate.Text);
             m_sampParam.samplePerChan = Convert.ToInt32(this.textBox_samplelen.Text);
@@ -380,7 +380,7 @@ namespace DIPanel
                     OneSample_ledArray.Visible = false;
                     break;
                 default:
-                    m_sampParam.sampleMode = (SampleQuantityMode)0;
+                    m_sampParam.sampleMode = SampleQuantityMode.None;
                     chart1.Visible = false;
                     OneSample_ledArray.Visible = true;
                     break;
@@ -992,9 +992,9 @@ namespace DIPanel
                     }
                 }
 
-                // Mode value 0 is the on-demand single sample, which reads lines directly with no
-                // timing or trigger setup.
-                if (m_sampParam.sampleMode == (SampleQuantityMode)0)
+                // None is the on-demand single sample, which reads lines directly with no timing or
+                // trigger setup.
+                if (m_sampParam.sampleMode == SampleQuantityMode.None)
                 {
                     //1采样不需要配置时序和触发
                 }
