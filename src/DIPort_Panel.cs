@@ -21,11 +21,11 @@ namespace DIPanel
         private System.Windows.Forms.ToolStripButton help_toolStripButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.SplitContainer splitContainer1;
-        private System.Windows.Forms.SplitContainer do_splitContainer;
+        private System.Windows.Forms.SplitContainer di_splitContainer;
         private ArtDAQ.GUI.LEDArray OneSample_ledArray;
         private System.Windows.Forms.DataVisualization.Charting.Chart chart1;
         private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.TabControl doPort_tabControl;
+        private System.Windows.Forms.TabControl diPort_tabControl;
         private System.Windows.Forms.TabPage tabPage_config;
         private System.Windows.Forms.GroupBox sample_groupBox;
         private System.Windows.Forms.Label label8;
@@ -124,14 +124,14 @@ namespace DIPanel
             System.Windows.Forms.DataVisualization.Charting.Series series1 = new System.Windows.Forms.DataVisualization.Charting.Series();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DIPort_Panel));
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.do_splitContainer = new System.Windows.Forms.SplitContainer();
+            this.di_splitContainer = new System.Windows.Forms.SplitContainer();
             this.OneSample_ledArray = new ArtDAQ.GUI.LEDArray();
             this.chart1 = new System.Windows.Forms.DataVisualization.Charting.Chart();
             this.panel1 = new System.Windows.Forms.Panel();
             this.button_displayError = new System.Windows.Forms.Button();
             this.pictureBox_error = new System.Windows.Forms.PictureBox();
             this.groupBox12 = new System.Windows.Forms.GroupBox();
-            this.doPort_tabControl = new System.Windows.Forms.TabControl();
+            this.diPort_tabControl = new System.Windows.Forms.TabControl();
             this.tabPage_config = new System.Windows.Forms.TabPage();
             this.chanConfi_groupBox = new System.Windows.Forms.GroupBox();
             this.panel_diport = new System.Windows.Forms.Panel();
@@ -174,14 +174,14 @@ namespace DIPanel
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.do_splitContainer)).BeginInit();
-            this.do_splitContainer.Panel1.SuspendLayout();
-            this.do_splitContainer.Panel2.SuspendLayout();
-            this.do_splitContainer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.di_splitContainer)).BeginInit();
+            this.di_splitContainer.Panel1.SuspendLayout();
+            this.di_splitContainer.Panel2.SuspendLayout();
+            this.di_splitContainer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.chart1)).BeginInit();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_error)).BeginInit();
-            this.doPort_tabControl.SuspendLayout();
+            this.diPort_tabControl.SuspendLayout();
             this.tabPage_config.SuspendLayout();
             this.chanConfi_groupBox.SuspendLayout();
             this.panel_diport.SuspendLayout();
@@ -203,27 +203,27 @@ namespace DIPanel
             this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer1.Location = new System.Drawing.Point(0, 26);
             this.splitContainer1.Name = "splitContainer1";
-            this.splitContainer1.Panel1.Controls.Add(this.do_splitContainer);
+            this.splitContainer1.Panel1.Controls.Add(this.di_splitContainer);
             this.splitContainer1.Panel2.Controls.Add(this.help_splitContainer);
             this.splitContainer1.Size = new System.Drawing.Size(1010, 704);
             this.splitContainer1.SplitterDistance = 793;
             this.splitContainer1.TabIndex = 5;
             // 
-            // do_splitContainer
+            // di_splitContainer
             // 
-            this.do_splitContainer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.do_splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.do_splitContainer.Location = new System.Drawing.Point(0, 0);
-            this.do_splitContainer.Name = "do_splitContainer";
-            this.do_splitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
-            this.do_splitContainer.Panel1.Controls.Add(this.OneSample_ledArray);
-            this.do_splitContainer.Panel1.Controls.Add(this.chart1);
-            this.do_splitContainer.Panel2.BackColor = System.Drawing.SystemColors.Control;
-            this.do_splitContainer.Panel2.Controls.Add(this.panel1);
-            this.do_splitContainer.Size = new System.Drawing.Size(793, 704);
-            this.do_splitContainer.SplitterDistance = 172;
-            this.do_splitContainer.SplitterWidth = 2;
-            this.do_splitContainer.TabIndex = 0;
+            this.di_splitContainer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.di_splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.di_splitContainer.Location = new System.Drawing.Point(0, 0);
+            this.di_splitContainer.Name = "di_splitContainer";
+            this.di_splitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.di_splitContainer.Panel1.Controls.Add(this.OneSample_ledArray);
+            this.di_splitContainer.Panel1.Controls.Add(this.chart1);
+            this.di_splitContainer.Panel2.BackColor = System.Drawing.SystemColors.Control;
+            this.di_splitContainer.Panel2.Controls.Add(this.panel1);
+            this.di_splitContainer.Size = new System.Drawing.Size(793, 704);
+            this.di_splitContainer.SplitterDistance = 172;
+            this.di_splitContainer.SplitterWidth = 2;
+            this.di_splitContainer.TabIndex = 0;
             // 
             // OneSample_ledArray
             // 
@@ -295,7 +295,7 @@ namespace DIPanel
             this.panel1.Controls.Add(this.button_displayError);
             this.panel1.Controls.Add(this.pictureBox_error);
             this.panel1.Controls.Add(this.groupBox12);
-            this.panel1.Controls.Add(this.doPort_tabControl);
+            this.panel1.Controls.Add(this.diPort_tabControl);
             this.panel1.Location = new System.Drawing.Point(82, 31);
             this.panel1.Name = "panel1";
             this.panel1.Size = new System.Drawing.Size(635, 504);
@@ -335,17 +335,17 @@ namespace DIPanel
             this.groupBox12.TabIndex = 6;
             this.groupBox12.TabStop = false;
             // 
-            // doPort_tabControl
+            // diPort_tabControl
             // 
-            this.doPort_tabControl.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.doPort_tabControl.Controls.Add(this.tabPage_config);
-            this.doPort_tabControl.Controls.Add(this.tabPage_trig);
-            this.doPort_tabControl.Controls.Add(this.tabPage_clock);
-            this.doPort_tabControl.Location = new System.Drawing.Point(6, 8);
-            this.doPort_tabControl.Name = "doPort_tabControl";
-            this.doPort_tabControl.SelectedIndex = 0;
-            this.doPort_tabControl.Size = new System.Drawing.Size(613, 427);
-            this.doPort_tabControl.TabIndex = 1;
+            this.diPort_tabControl.Anchor = System.Windows.Forms.AnchorStyles.None;
+            this.diPort_tabControl.Controls.Add(this.tabPage_config);
+            this.diPort_tabControl.Controls.Add(this.tabPage_trig);
+            this.diPort_tabControl.Controls.Add(this.tabPage_clock);
+            this.diPort_tabControl.Location = new System.Drawing.Point(6, 8);
+            this.diPort_tabControl.Name = "diPort_tabControl";
+            this.diPort_tabControl.SelectedIndex = 0;
+            this.diPort_tabControl.Size = new System.Drawing.Size(613, 427);
+            this.diPort_tabControl.TabIndex = 1;
             // 
             // tabPage_config
             // 
@@ -777,14 +777,14 @@ namespace DIPanel
             this.splitContainer1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();
             this.splitContainer1.ResumeLayout(false);
-            this.do_splitContainer.Panel1.ResumeLayout(false);
-            this.do_splitContainer.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.do_splitContainer)).EndInit();
-            this.do_splitContainer.ResumeLayout(false);
+            this.di_splitContainer.Panel1.ResumeLayout(false);
+            this.di_splitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.di_splitContainer)).EndInit();
+            this.di_splitContainer.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.chart1)).EndInit();
             this.panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox_error)).EndInit();
-            this.doPort_tabControl.ResumeLayout(false);
+            this.diPort_tabControl.ResumeLayout(false);
             this.tabPage_config.ResumeLayout(false);
             this.chanConfi_groupBox.ResumeLayout(false);
             this.panel_diport.ResumeLayout(false);
