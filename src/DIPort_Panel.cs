@@ -968,8 +968,7 @@ namespace DIPanel
             m_ChanOperationFrm.UpDownChannelDelegate += new FormChannelOperation.UpDownChannel_Delegate(ChangeChannelSequence_Delegate);
             // The channel list form is placed as a child inside the group box, offset by (2, 12),
             // rather than as its own window.
-            var ptLoc = new Point(chanConfi_groupBox.Location.X + 2, chanConfi_groupBox.Location.Y + 12);
-            m_ChanOperationFrm.Location = ptLoc;
+            m_ChanOperationFrm.Location = new Point(chanConfi_groupBox.Location.X + 2, chanConfi_groupBox.Location.Y + 12);
             m_ChanOperationFrm.TopLevel = false;
             m_ChanOperationFrm.Parent = chanConfi_groupBox;
             // The selection starts as the same list object as m_channelNames, so every port starts
@@ -992,12 +991,11 @@ namespace DIPanel
             List<string> phyndevices;
             List<DeviceAttribute> devattris;
             GetProDeviceNameList(out phyndevices, out devattris);
-            var channels = m_channelNames;
             //-------------配置“添加”通道对话框-------------//
-            m_AddPhysicalFrm = new AddChannelToTaskForm(4, phyndevices, channels, devattris);
+            m_AddPhysicalFrm = new AddChannelToTaskForm(4, phyndevices, m_channelNames, devattris);
             m_AddPhysicalFrm.AddNewChanNamesDelegate += new AddChannelToTaskForm.AddNewChannelNames(AddNewChannelNamesToList);
             //-------------配置“修改”通道对话框-------------//
-            m_ModifyChanFrm = new ModifyChannelToTaskForm(4, phyndevices, channels, devattris);
+            m_ModifyChanFrm = new ModifyChannelToTaskForm(4, phyndevices, m_channelNames, devattris);
             m_ModifyChanFrm.ModifyChannelNamesDelegate += new ModifyChannelToTaskForm.ModifyChannelNames(ModifyChannelNamesToList);
         }
         public void InitFormFromFile(List<DI_PortChannelConfig_Paras> paras, SampParam samplePara, TriggerParam trigPara)
@@ -1158,7 +1156,7 @@ namespace DIPanel
             {
                 // Bit 0 of nSampleMode[3] offers "N采样" and bit 1 offers "连续采样". "1采样(按要求)" is
                 // always listed first, so the combo index is not a fixed mode code.
-                if (((long)m_deviceAttribute[m_deviceID].nSampleMode[3] & (1 << i)) == (1 << i))
+                if ((m_deviceAttribute[m_deviceID].nSampleMode[3] & (1 << i)) == (1 << i))
                 {
                     sampleMode_comboBox.Items.Add(sampMode[i]);
                 }
@@ -1185,14 +1183,10 @@ namespace DIPanel
         /// </summary>
         private void RefreshClockSource()
         {
-            string[] clkSourceItems;
-            int[] index;
-
-            clkSourceItems = new string[] { "内部", "PFI", "PXITrig", "RTSI" };
-            // These are the bit positions in nSupportTerm that enable each clock-source group. The
-            // four arrays are matched by position.
-            index = new int[] { 0, 5, 7, 11 };//采样时钟源的索引
-            for (int i = 0; i < 4; i++)
+            // These are the bit positions in nSupportTerm that enable the clock-source groups 内部,
+            // PFI, PXITrig and RTSI, in the order of the cases below.
+            int[] index = new int[] { 0, 5, 7, 11 };//采样时钟源的索引
+            for (int i = 0; i < index.Length; i++)
             {
                 // The PFI group lists iPFINum terminals. The RTSI group always lists eight, RTSI0
                 // to RTSI7.
@@ -1362,14 +1356,13 @@ namespace DIPanel
             }
             // Each line takes a band 3 units tall. For example, 2 ports × 8 lines = 16 lines gives
             // a Y range of −1 to 47 with ticks every 3.
-            chart1.ChartAreas[0].AxisY.Maximum = (double)(-1 + totalLineCount * 3);
+            chart1.ChartAreas[0].AxisY.Maximum = -1 + totalLineCount * 3;
             chart1.ChartAreas[0].AxisY.Minimum = -1.0;
             chart1.ChartAreas[0].AxisY.Interval = 3.0;
 
             // Any existing series are dropped first, so the series count always equals the total
             // line count after a channel change.
             chart1.Series.Clear();
-            int n = chart1.Series.Count;
             for (var i = 0; i < totalLineCount; i++)
             {
                 chart1.Series.Add(portLinesList[i]);
@@ -1576,10 +1569,9 @@ namespace DIPanel
             {
                 foreach (var item in m_channelNamesSelected)
                 {
-                    var s = item;
                     for (int j = 0; j < m_ChannelConfig.Count; j++)
                     {
-                        if (m_ChannelConfig[j].portName == s)
+                        if (m_ChannelConfig[j].portName == item)
                         {
                             data.Remove(m_ChannelConfig[j].channelAnotherName);
                             indexList.Add(j);
@@ -1607,9 +1599,8 @@ namespace DIPanel
                     // exist and 3 ports are selected, they become A_3, A_4 and A_5. If no such
                     // name exists they start at A_0.
                     int num = -1;
-                    foreach (var item in data)
+                    foreach (var s in data)
                     {
-                        var s = item;
                         if (s.Contains(newName + "_"))//只在名称为m_strName_*时，选择比较数字大小
                         {
                             // Only numeric suffixes with no further "_" are compared.
@@ -1642,14 +1633,11 @@ namespace DIPanel
         /// <param name="num">存着的是m_ChannelConfig中的ID值</param>
         private void ChangeChannelSequence_Delegate(List<int> num)
         {
-            var temp1 = new List<string>();
-            var temp2 = new List<string>();
             var newList = new List<DI_PortChannelConfig_Paras>();
 
             foreach (var item in m_ChannelConfig)
             {
-                var tempchanconfig = item;
-                newList.Add(tempchanconfig);
+                newList.Add(item);
             }
             m_ChannelConfig.Clear();
 
@@ -1657,12 +1645,7 @@ namespace DIPanel
             // ports.
             foreach (var i in num)
             {
-                DI_PortChannelConfig_Paras configInfo = newList[i];
-                for (var j = 0; j < configInfo.lineCount; j++)
-                {
-                    temp1.Add(configInfo.portName + "/line" + j.ToString());
-                }
-                m_ChannelConfig.Add(configInfo);
+                m_ChannelConfig.Add(newList[i]);
             }
 
             // The chart series and LED labels are rebuilt to follow the new port order.
@@ -1801,9 +1784,7 @@ namespace DIPanel
                 {
                     for (var i = 0; i < index.Count; i++)
                     {
-                        DI_PortChannelConfig_Paras configInfo;
-                        configInfo = new DI_PortChannelConfig_Paras();
-                        configInfo = m_ChannelConfig[index[i]];
+                        DI_PortChannelConfig_Paras configInfo = m_ChannelConfig[index[i]];
                         configInfo.portName = newNames[i];
                         m_ChannelConfig[index[i]] = configInfo;
                     }
@@ -1825,10 +1806,9 @@ namespace DIPanel
 
             foreach (var item in m_channelNamesSelected)
             {
-                var s = item;
                 for (var i = 0; i < m_ChannelConfig.Count; i++)
                 {
-                    if (m_ChannelConfig[i].portName == s)
+                    if (m_ChannelConfig[i].portName == item)
                     {
                         m_channelID = i;
                         break;
@@ -2058,8 +2038,6 @@ namespace DIPanel
         {
             bool[] data0;
             int[] data1;
-            data0 = new bool[OneSample_ledArray.Dimension];
-            data1 = new int[OneSample_ledArray.Dimension];
             DataCalculate(value, out data0, out data1);
             OneSample_ledArray.Value = data0;
         }
@@ -2082,15 +2060,15 @@ namespace DIPanel
                     // off,on,off and 0,4,6.
                     if (m_ChannelConfig[i].portReserved)
                     {
-                        temp0.Add(((value & (1u << j)) == (1u << j) ? (0) : (1)) == 1 ? true : false);
+                        temp0.Add((value & (1u << j)) != (1u << j));
                         // Each line's 0/1 is offset by 3·j so the step traces stack without
                         // overlapping. This matches the Y axis set in ConfigChart_Y_CheckArray.
-                        temp1.Add(((value & (1u << j)) == (1u << j) ? (0) : (1)) + j * 3);
+                        temp1.Add(((value & (1u << j)) == (1u << j) ? 0 : 1) + j * 3);
                     }
                     else
                     {
-                        temp0.Add(((value & (1u << j)) == (1u << j) ? (1) : (0)) == 1 ? true : false);
-                        temp1.Add(((value & (1u << j)) == (1u << j) ? (1) : (0)) + j * 3);
+                        temp0.Add((value & (1u << j)) == (1u << j));
+                        temp1.Add(((value & (1u << j)) == (1u << j) ? 1 : 0) + j * 3);
                     }
                 }
                 tempLineCount += m_ChannelConfig[i].lineCount;
@@ -2128,8 +2106,7 @@ namespace DIPanel
                 temp2.Clear();
                 for (var j = 0; j < samples; j++)
                 {
-                    var ps = temp[j];
-                    temp2.Add(ps[i]);
+                    temp2.Add(temp[j][i]);
                 }
                 chart1.Series[i].Points.DataBindXY(xAxis, temp2.ToArray());
             }

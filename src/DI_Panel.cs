@@ -75,8 +75,7 @@ namespace DIPanel
             this.m_ChanOperationFrm.SelectChannelDelegate += SelectChannel_Delegate;
             this.m_ChanOperationFrm.ReNameChannelDelegate += ReNameChannel_Delegate;
             this.m_ChanOperationFrm.UpDownChannelDelegate += ChangeChannelSequence_Delegate;
-            System.Drawing.Point tempPoint = new Point(this.chanConfi_groupBox.Location.X + 2, this.chanConfi_groupBox.Location.Y + 12);
-            this.m_ChanOperationFrm.Location = tempPoint;
+            this.m_ChanOperationFrm.Location = new Point(this.chanConfi_groupBox.Location.X + 2, this.chanConfi_groupBox.Location.Y + 12);
             this.m_ChanOperationFrm.TopLevel = false;
             this.m_ChanOperationFrm.Parent = this.chanConfi_groupBox;
             // The selection shares the same list object as m_channelNames at start-up.
@@ -554,16 +553,14 @@ namespace DIPanel
         //加减操作
         public void AddChannel_Delegate()
         {
-            #region tt
-            List<string> devNames=new List<string>();
-            List<DeviceAttribute> devAttribute = new List<DeviceAttribute>();
+            List<string> devNames;
+            List<DeviceAttribute> devAttribute;
             GetProDeviceNameList(out devNames,out devAttribute);//显示任务框内设备
             this.m_AddPhysicalFrm = new AddChannelToTaskForm(3,devNames,m_channelNames, devAttribute);
             this.m_AddPhysicalFrm.AddNewChanNamesDelegate += AddNewChannelNamesToList;
             this.m_AddPhysicalFrm.ChannelType=3;
             this.m_AddPhysicalFrm.UpdateControl();
             this.m_AddPhysicalFrm.Show();
-            #endregion
         }
         public void DeleteChannel_Delegate(List<string> channelNames)
         {
@@ -589,8 +586,8 @@ namespace DIPanel
             }
             else
             {
-                List<string>devNames=new List<string>();
-                List<DeviceAttribute> devAttribute = new List<DeviceAttribute>();
+                List<string> devNames;
+                List<DeviceAttribute> devAttribute;
                 GetProDeviceNameList(out devNames,out devAttribute);
                 m_ModifyChanFrm = new ModifyChannelToTaskForm(3,devNames,m_channelNames,devAttribute);
                 this.m_ModifyChanFrm.ModifyChannelNamesDelegate += ModifyChannelNamesToList;
@@ -695,15 +692,11 @@ namespace DIPanel
         }
         private void ChangeChannelSequence_Delegate(List<int> num)
         {
-            List<string> channelNames = new List<string>();
-            List<string> channelAnotherNames = new List<string>();
-
             //备份一份类型数据
             List<DI_LineChannelConfig_Paras> tempPara = new List<DI_LineChannelConfig_Paras>();
             foreach (DI_LineChannelConfig_Paras piece in m_ChannelConfig)
             {
-                DI_LineChannelConfig_Paras temp = piece;
-                tempPara.Add(temp);
+                tempPara.Add(piece);
             }
             //根据顺序交换
             m_ChannelConfig.Clear();
@@ -711,10 +704,7 @@ namespace DIPanel
             {
                 // num lists the old positions in their new order; every index must be valid in the
                 // old list, and the chart is rebuilt to match the new order.
-                DI_LineChannelConfig_Paras temp = tempPara[channelSequence];
-                channelNames.Add(temp.channelName);
-                channelAnotherNames.Add(temp.channelAnotherName);
-                m_ChannelConfig.Add(temp);
+                m_ChannelConfig.Add(tempPara[channelSequence]);
             }
             GetChannelNamesList();
             ModifyChart_Y_CheckArray(m_channelNames);
@@ -837,9 +827,7 @@ namespace DIPanel
                 {
                     for (int j = 0; j < nameLists.Count; j++)
                     {
-                        DI_LineChannelConfig_Paras tempInfo;
-                        tempInfo = new DI_LineChannelConfig_Paras();
-                        tempInfo = m_ChannelConfig[nameLists[j]];
+                        DI_LineChannelConfig_Paras tempInfo = m_ChannelConfig[nameLists[j]];
                         tempInfo.channelName = newNames[j];
                         m_ChannelConfig[nameLists[j]] = tempInfo;
                     }
@@ -1121,11 +1109,11 @@ namespace DIPanel
                 // channel order given when the task was created.
                 if (m_ChannelConfig[i].factors == 0)
                 {
-                    b1[i] = (value[i] == 0 ? false : true);
+                    b1[i] = value[i] != 0;
                 }
                 else
                 {
-                    b1[i] = (value[i] != 0 ? false : true);
+                    b1[i] = value[i] == 0;
                 }
 
                 OneSample_ledArray.Value = b1;
@@ -1140,8 +1128,7 @@ namespace DIPanel
         private void deleteChan_toolStripButton_Click(object sender, EventArgs e)
         {
             //获得删除通道名
-            List<string> deleteChannelName = new List<string>();
-          
+            List<string> deleteChannelName;
             this.m_ChanOperationFrm.DeleteSelectedChannels(out deleteChannelName);
             DeleteChannels(deleteChannelName);
         }
