@@ -988,14 +988,14 @@ namespace DIPanel
             //---------------------------------------------------//
             // Only the task's device is offered, as the list's add offers it, so a task stays on one
             // card.
-            List<string> phyndevices;
-            List<DeviceAttribute> devattris;
-            GetProDeviceNameList(out phyndevices, out devattris);
+            List<string> devNames;
+            List<DeviceAttribute> devAttribute;
+            GetProDeviceNameList(out devNames, out devAttribute);
             //-------------配置“添加”通道对话框-------------//
-            m_AddPhysicalFrm = new AddChannelToTaskForm(4, phyndevices, m_channelNames, devattris);
+            m_AddPhysicalFrm = new AddChannelToTaskForm(4, devNames, m_channelNames, devAttribute);
             m_AddPhysicalFrm.AddNewChanNamesDelegate += new AddChannelToTaskForm.AddNewChannelNames(AddNewChannelNamesToList);
             //-------------配置“修改”通道对话框-------------//
-            m_ModifyChanFrm = new ModifyChannelToTaskForm(4, phyndevices, m_channelNames, devattris);
+            m_ModifyChanFrm = new ModifyChannelToTaskForm(4, devNames, m_channelNames, devAttribute);
             m_ModifyChanFrm.ModifyChannelNamesDelegate += new ModifyChannelToTaskForm.ModifyChannelNames(ModifyChannelNamesToList);
         }
         public void InitFormFromFile(List<DI_PortChannelConfig_Paras> paras, SampParam samplePara, TriggerParam trigPara)
@@ -1185,12 +1185,12 @@ namespace DIPanel
         {
             // These are the bit positions in nSupportTerm that enable the clock-source groups 内部,
             // PFI, PXITrig and RTSI, in the order of the cases below.
-            int[] index = new int[] { 0, 5, 7, 11 };//采样时钟源的索引
-            for (int i = 0; i < index.Length; i++)
+            int[] termBits = new int[] { 0, 5, 7, 11 };//采样时钟源的索引
+            for (int i = 0; i < termBits.Length; i++)
             {
                 // The PFI group lists iPFINum terminals. The RTSI group always lists eight, RTSI0
                 // to RTSI7.
-                if ((m_deviceAttribute[m_deviceID].nSupportTerm & 1 << index[i]) == (1 << index[i]))
+                if ((m_deviceAttribute[m_deviceID].nSupportTerm & 1 << termBits[i]) == (1 << termBits[i]))
                 {
                     switch (i)
                     {
@@ -1560,10 +1560,10 @@ namespace DIPanel
         /// <param name="newName">新名称</param>
         private void ReNameChannel_Delegate(string newName)
         {
-            // Rebuilds m_channelAnotherNames. data is that same list, so removing the selected
-            // names from it leaves only the names the new name must not collide with.
+            // Rebuilds m_channelAnotherNames. channelAnotherNames is that same list, so removing the
+            // selected names from it leaves only the names the new name must not collide with.
             GetChannelNamesList();
-            List<string> data = m_channelAnotherNames;
+            List<string> channelAnotherNames = m_channelAnotherNames;
             var indexList = new List<int>();
             if (m_channelNamesSelected.Count > 0)
             {
@@ -1573,7 +1573,7 @@ namespace DIPanel
                     {
                         if (m_ChannelConfig[j].portName == item)
                         {
-                            data.Remove(m_ChannelConfig[j].channelAnotherName);
+                            channelAnotherNames.Remove(m_ChannelConfig[j].channelAnotherName);
                             indexList.Add(j);
                             break;
                         }
@@ -1583,7 +1583,7 @@ namespace DIPanel
                 // other ports.
                 if (m_channelNamesSelected.Count == 1)
                 {
-                    if (data.Contains(newName))
+                    if (channelAnotherNames.Contains(newName))
                     {
                         MessageBox.Show("通道名称已存在。任务中不允许使用重复名称。");
                         return;
@@ -1599,7 +1599,7 @@ namespace DIPanel
                     // exist and 3 ports are selected, they become A_3, A_4 and A_5. If no such
                     // name exists they start at A_0.
                     int num = -1;
-                    foreach (var s in data)
+                    foreach (var s in channelAnotherNames)
                     {
                         if (s.Contains(newName + "_"))//只在名称为m_strName_*时，选择比较数字大小
                         {
@@ -1657,31 +1657,31 @@ namespace DIPanel
         }
         private bool IsAddNewDevice(int mode, List<string> newNames)
         {
-            var flag = false;
+            var bNew = false;
             var deviceNameList = new List<string>();
-            foreach (string j in newNames)
+            foreach (string name in newNames)
             {
                 if (mode == 0)
                 {
-                    if (!deviceNameList.Contains(j.Substring(0, j.IndexOf("("))))
+                    if (!deviceNameList.Contains(name.Substring(0, name.IndexOf("("))))
                     {
-                        deviceNameList.Add(j.Substring(0, j.IndexOf("(")));
+                        deviceNameList.Add(name.Substring(0, name.IndexOf("(")));
                     }
                 }
                 else
                 {
-                    if (!deviceNameList.Contains(j.Substring(0, j.IndexOf("/"))))
+                    if (!deviceNameList.Contains(name.Substring(0, name.IndexOf("/"))))
                     {
-                        deviceNameList.Add(j.Substring(0, j.IndexOf("/")));
+                        deviceNameList.Add(name.Substring(0, name.IndexOf("/")));
                     }
                 }
             }
             if (deviceNameList.Count > 1)
             {
                 MessageBox.Show("不支持多板卡任务创建");
-                flag = true;
+                bNew = true;
             }
-            return flag;
+            return bNew;
         }
         /// <summary>
         /// 此委托用于数字端口定时读取。
@@ -1709,12 +1709,12 @@ namespace DIPanel
                     m_deviceID = i;
                 }
             }
-            foreach (string i in newNames)
+            foreach (string name in newNames)
             {
                 DI_PortChannelConfig_Paras configInfo = new DI_PortChannelConfig_Paras();
                 // "Dev1(Type)/Port0" becomes the port name "Dev1/Port0" once the parenthesised
                 // type is removed.
-                configInfo.portName = i.Substring(0, i.IndexOf("(")) + i.Substring(i.IndexOf(")") + 1, i.Length - i.IndexOf(")") - 1);
+                configInfo.portName = name.Substring(0, name.IndexOf("(")) + name.Substring(name.IndexOf(")") + 1, name.Length - name.IndexOf(")") - 1);
                 if (m_ChannelNamesIndex == 0)//m_ChannelNamesIndex等于0是新建任务时默认的情况
                 {
                     configInfo.channelAnotherName = m_str;
@@ -1726,7 +1726,7 @@ namespace DIPanel
                     m_ChannelNamesIndex++;
                 }
                 newPhysicalChannelNames.Add(configInfo.portName);
-                configInfo.devTypeForChannel = i.Substring(i.IndexOf("(") + 1, i.IndexOf(")") - i.IndexOf("(") - 1);
+                configInfo.devTypeForChannel = name.Substring(name.IndexOf("(") + 1, name.IndexOf(")") - name.IndexOf("(") - 1);
                 configInfo.portReserved = false;
                 for (int j = 0; j < m_deviceAttribute[m_deviceID].iDIOPortMax; j++)
                 {
@@ -1872,8 +1872,8 @@ namespace DIPanel
                     run_toolStripSplitButton.Text = "停止";
                     // Reading is blocking, so it runs on a worker thread. Every control update
                     // from that thread goes through Invoke.
-                    Thread t1 = new Thread(new ThreadStart(ReadData));
-                    t1.Start();
+                    Thread readDataThread = new Thread(new ThreadStart(ReadData));
+                    readDataThread.Start();
                 }
                 else
                 {
@@ -2036,20 +2036,20 @@ namespace DIPanel
         }
         private void OneSampleDisplay(uint value)
         {
-            bool[] data0;
-            int[] data1;
-            DataCalculate(value, out data0, out data1);
-            OneSample_ledArray.Value = data0;
+            bool[] lineStates;
+            int[] traceValues;
+            DataCalculate(value, out lineStates, out traceValues);
+            OneSample_ledArray.Value = lineStates;
         }
         /// <summary>
         /// Turns one port word into per-line values across all ports in order. Line j is bit j of
         /// the word, and j keeps counting across ports. For example, with two 8-line ports, the
         /// second port's line 0 is bit 8.
         /// </summary>
-        private void DataCalculate(uint value, out bool[] data0, out int[] data1)
+        private void DataCalculate(uint value, out bool[] lineStates, out int[] traceValues)
         {
-            var temp0 = new List<bool>();
-            var temp1 = new List<int>();
+            var states = new List<bool>();
+            var traces = new List<int>();
             int tempLineCount = 0;
             for (var i = 0; i < m_ChannelConfig.Count; i++)
             {
@@ -2060,21 +2060,21 @@ namespace DIPanel
                     // off,on,off and 0,4,6.
                     if (m_ChannelConfig[i].portReserved)
                     {
-                        temp0.Add((value & (1u << j)) != (1u << j));
+                        states.Add((value & (1u << j)) != (1u << j));
                         // Each line's 0/1 is offset by 3·j so the step traces stack without
                         // overlapping. This matches the Y axis set in ConfigChart_Y_CheckArray.
-                        temp1.Add(((value & (1u << j)) == (1u << j) ? 0 : 1) + j * 3);
+                        traces.Add(((value & (1u << j)) == (1u << j) ? 0 : 1) + j * 3);
                     }
                     else
                     {
-                        temp0.Add((value & (1u << j)) == (1u << j));
-                        temp1.Add(((value & (1u << j)) == (1u << j) ? 1 : 0) + j * 3);
+                        states.Add((value & (1u << j)) == (1u << j));
+                        traces.Add(((value & (1u << j)) == (1u << j) ? 1 : 0) + j * 3);
                     }
                 }
                 tempLineCount += m_ChannelConfig[i].lineCount;
             }
-            data0 = temp0.ToArray();
-            data1 = temp1.ToArray();
+            lineStates = states.ToArray();
+            traceValues = traces.ToArray();
         }
         /// <summary>
         /// 每读完m_sampParam.sampPerChanRead数后，调用一次此方法显示
@@ -2086,29 +2086,29 @@ namespace DIPanel
             // while a read runs, so no more than the read's data is drawn.
             var samples = Math.Min(data.Length, m_sampParam.samplePerChan);
             var xAxis = new int[samples];
-            var temp = new List<int[]>();
-            var temp2 = new List<int>();
-            var per = 0;
+            var sampleTraces = new List<int[]>();
+            var lineTrace = new List<int>();
+            var lineCount = 0;
             for (var i = 0; i < samples; i++)
             {
                 xAxis[i] = i;
-                bool[] data0;
-                int[] data1;
-                DataCalculate(data[i], out data0, out data1);
-                temp.Add(data1);
-                per = data1.Length;
+                bool[] lineStates;
+                int[] traceValues;
+                DataCalculate(data[i], out lineStates, out traceValues);
+                sampleTraces.Add(traceValues);
+                lineCount = traceValues.Length;
             }
 
             // Per-sample line values are transposed into one series per line, so series i gets
             // line i over all samples.
-            for (var i = 0; i < per; i++)
+            for (var i = 0; i < lineCount; i++)
             {
-                temp2.Clear();
+                lineTrace.Clear();
                 for (var j = 0; j < samples; j++)
                 {
-                    temp2.Add(temp[j][i]);
+                    lineTrace.Add(sampleTraces[j][i]);
                 }
-                chart1.Series[i].Points.DataBindXY(xAxis, temp2.ToArray());
+                chart1.Series[i].Points.DataBindXY(xAxis, lineTrace.ToArray());
             }
         }
         /// <summary>

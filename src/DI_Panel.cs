@@ -251,34 +251,34 @@ namespace DIPanel
         }
         private void RefreshClockSource()
         {
-            string[] params1 ={"内部", "PFI", "PXITrig", "RTSI" };
-            int[] params2 = { 0, 5, 7, 11 };
+            string[] clkSourceItems ={"内部", "PFI", "PXITrig", "RTSI" };
+            int[] termBits = { 0, 5, 7, 11 };
             int i;
 
-            for (i = 0; i < params1.Length; i++)
+            for (i = 0; i < clkSourceItems.Length; i++)
             {
                 // Each clock source is listed only if its bit (0, 5, 7 or 11) is set in
                 // nSupportTerm; PFI adds iPFINum numbered entries and RTSI adds eight.
-                if (((m_deviceAttribute[m_deviceID].nSupportTerm) & (1 << params2[i])) == (1 << params2[i]))//设备支持
+                if (((m_deviceAttribute[m_deviceID].nSupportTerm) & (1 << termBits[i])) == (1 << termBits[i]))//设备支持
                 {
                     switch (i)
                     {
                         case 0:
-                            this.sampClk_comboBox.Items.Add(params1[i]);
+                            this.sampClk_comboBox.Items.Add(clkSourceItems[i]);
                             break;
                         case 1:
                             for (int j = 0; j < m_deviceAttribute[m_deviceID].iPFINum; j++)
                             {
-                                this.sampClk_comboBox.Items.Add(params1[i] + j.ToString());
+                                this.sampClk_comboBox.Items.Add(clkSourceItems[i] + j.ToString());
                             }
                             break;
                         case 2:
-                            this.sampClk_comboBox.Items.Add(params1[i]);
+                            this.sampClk_comboBox.Items.Add(clkSourceItems[i]);
                             break;
                         case 3:
                             for (int j =0; j<8;j++)
                             {
-                                this.sampClk_comboBox.Items.Add(params1[i] + j.ToString());
+                                this.sampClk_comboBox.Items.Add(clkSourceItems[i] + j.ToString());
                             }
                           
                             break;
@@ -626,13 +626,13 @@ namespace DIPanel
             if (m_channelNameSelected.Count > 0)
             {
                 //移去原通道别名
-                string checkChannelNames;
+                string checkChannelName;
                 for (int i = 0; i < m_channelNameSelected.Count; i++)
                 {
-                    checkChannelNames = m_channelNameSelected[i];
+                    checkChannelName = m_channelNameSelected[i];
                     for (int j = 0; j < m_ChannelConfig.Count; j++)
                     {
-                        if (m_ChannelConfig[j].channelName == checkChannelNames)
+                        if (m_ChannelConfig[j].channelName == checkChannelName)
                         {
                             channelAnotherNames.Remove(m_ChannelConfig[j].channelAnotherName);
                             selectChannelNum.Add(j);
@@ -663,15 +663,15 @@ namespace DIPanel
 
                     foreach (string channelAnotherName in channelAnotherNames)
                     {
-                        checkChannelNames = channelAnotherName;
+                        checkChannelName = channelAnotherName;
                         // Only names of the form newName_<digits>, with no further underscore, are
                         // counted, and the highest suffix is found so the renamed channels
                         // continue from it: with "a_0" and "a_2" present, renaming two channels to
                         // "a" gives "a_3" and "a_4".
                         int suffix;
-                        if (checkChannelNames.Contains(newName + "_") && !checkChannelNames.Substring((newName + "_").Length).Contains("_"))
+                        if (checkChannelName.Contains(newName + "_") && !checkChannelName.Substring((newName + "_").Length).Contains("_"))
                         {
-                            if (int.TryParse(checkChannelNames.Substring((newName + "_").Length), out suffix) && suffix > numLast)
+                            if (int.TryParse(checkChannelName.Substring((newName + "_").Length), out suffix) && suffix > numLast)
                             {
                                 numLast = suffix;
                             }
@@ -810,7 +810,7 @@ namespace DIPanel
                 {
                     return;
                 }
-                List<int> nameLists = new List<int>();
+                List<int> indexList = new List<int>();
 
                 for (int i = 0; i < oldNames.Count; i++)
                 {
@@ -818,18 +818,18 @@ namespace DIPanel
                     {
                         if (oldNames[i] == m_ChannelConfig[j].channelName)
                         {
-                            nameLists.Add(j);
+                            indexList.Add(j);
                             break;
                         }
                     }
                 }
-                if (nameLists != null)
+                if (indexList != null)
                 {
-                    for (int j = 0; j < nameLists.Count; j++)
+                    for (int j = 0; j < indexList.Count; j++)
                     {
-                        DI_LineChannelConfig_Paras tempInfo = m_ChannelConfig[nameLists[j]];
+                        DI_LineChannelConfig_Paras tempInfo = m_ChannelConfig[indexList[j]];
                         tempInfo.channelName = newNames[j];
-                        m_ChannelConfig[nameLists[j]] = tempInfo;
+                        m_ChannelConfig[indexList[j]] = tempInfo;
                     }
                 }
             }
@@ -1102,21 +1102,21 @@ namespace DIPanel
         private void OneSampleDisplay(byte[] value)
         {
             //显示读取到的数据
-            bool[] b1 = new bool[value.Length];
+            bool[] lineStates = new bool[value.Length];
             for (int i = 0; i < m_ChannelConfig.Count; i++)
             {
                 // Each LED i is tied to config entry i, so the order of value must match the
                 // channel order given when the task was created.
                 if (m_ChannelConfig[i].factors == 0)
                 {
-                    b1[i] = value[i] != 0;
+                    lineStates[i] = value[i] != 0;
                 }
                 else
                 {
-                    b1[i] = value[i] == 0;
+                    lineStates[i] = value[i] == 0;
                 }
 
-                OneSample_ledArray.Value = b1;
+                OneSample_ledArray.Value = lineStates;
             }
         }
         //添加通道和删除通道
@@ -1137,14 +1137,14 @@ namespace DIPanel
         private void lineReserved_CheckBox_CheckedChanged(object sender, EventArgs e)
         {
             m_ParamChanged = true;
-            int channeID;
+            int channelID;
             foreach (string selectedName in m_channelNameSelected)
             {
-                for (channeID = 0; channeID < m_ChannelConfig.Count; channeID++)
+                for (channelID = 0; channelID < m_ChannelConfig.Count; channelID++)
                 {
-                    if (m_ChannelConfig[channeID].channelName == selectedName)
+                    if (m_ChannelConfig[channelID].channelName == selectedName)
                     {
-                        m_channelID = channeID;
+                        m_channelID = channelID;
                         break;
                     }
                 }
